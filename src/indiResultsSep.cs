@@ -1,0 +1,11 @@
+using TMPro;
+using UnityEngine;
+
+/// <summary>
+/// Holds one result row's number labels.
+/// </summary>
+public class indiResultsSep : MonoBehaviour
+{
+    public TextMeshProUGUI[] nums;
+    
+}

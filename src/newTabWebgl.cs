@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class newTabWebgl : MonoBehaviour
+{
+    public void DownloadToFile(string content, string tickNum, string time)
+    {
+    }
+}

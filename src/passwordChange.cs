@@ -1,0 +1,68 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.Networking;
+using TMPro;
+
+public class passwordChange : MonoBehaviour
+{
+    public TMP_InputField oldPassword;
+    public TMP_InputField newPassword;
+    public TMP_InputField confirmPassword;
+    public GameObject passwordChanged;
+    public TextMeshProUGUI passResult;
+
+
+    public void resetPassword()
+    {
+        newPassword.text = " ";
+        confirmPassword.text = " ";
+        oldPassword.text = " ";
+    }
+    public void updatePassword()
+    {
+        if (newPassword.text == confirmPassword.text)
+        {
+            StartCoroutine(takebuttonAPI());
+        }
+        else
+        {
+            passResult.text = "New Passwords do not match";
+        }
+    }
+
+    IEnumerator takebuttonAPI()
+    {
+        passwordObj pan = new passwordObj();
+        UnityWebRequest www = UnityWebRequest.Get("http://api.drawserver.example/Home/Fun_Change_Password_admin/?retailerid=" + loginID.logedId + "&oldpassword=" + UnityWebRequest.EscapeURL(oldPassword.text) + "&newpassword=" + UnityWebRequest.EscapeURL(newPassword.text));
+        Debug.Log("http://api.drawserver.example/Home/Fun_Change_Password/?retailerid=" + loginID.logedId);
+
+        yield return www.SendWebRequest();
+        string put = "{\"Items\":" + www.downloadHandler.text + "}";
+        Debug.Log(www.downloadHandler.text);
+        pan = JsonUtility.FromJson<passwordObj>(put);
+        if (pan.Items[0].Column1 == "Password updated.")
+        {
+            Debug.Log("Password updated");
+            passwordChanged.SetActive(true);
+            passResult.text = "Password Updated";
+        }
+        else
+        {
+            passResult.text = "Invalid Password";
+            Debug.Log("password not updated");
+        }
+    }
+
+    [System.Serializable]
+    public class passwordclass
+    {
+        public string Column1;
+    }
+    [System.Serializable]
+    public class passwordObj
+    {
+        public passwordclass[] Items;
+    }
+}
