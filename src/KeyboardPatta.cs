@@ -17,6 +17,7 @@ public class keyboardPatta : MonoBehaviour
         {
         if (mainPanel)
         {
+            arrowKeys();
         }
         }
     }

@@ -260,6 +260,7 @@ public class thousandmainLogic : MonoBehaviour
         chips = 1;
         stanBool = true;
         datevalue2 = DateTime.Now;
+        mainMoney = kickStart.mainMoney;
         seriesBool[0] = true;
         setsBool[0] = true;
         mainmoneyText.text = mainMoney.ToString();

@@ -5,7 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using TMPro;
 using UnityEngine;
-using UnityEngine.TextCore;
 using UnityEngine.UI;
 
 /// <summary>

@@ -126,7 +126,7 @@ public class printThousand : MonoBehaviour
         {
             Debug.Log(x);
 
-            reprintObj[index].dataPath = fil[x].DirectoryName +"\\"+ fil[x].Name;
+            reprintObj[index].dataPath = fil[x].DirectoryName + Path.DirectorySeparatorChar + fil[x].Name;
             
             // "rep" matches the "reprinted.pdf" suffix that ReprintButton adds, so a ticket that
             // was already reprinted cannot be reprinted again.
@@ -202,7 +202,7 @@ public class printThousand : MonoBehaviour
                     // puts it at y = 740.
                     float pageSizeTop1 = pageSizeTop - 12;
                     Font font;
-                    font = FontFactory.GetFont("Arial", 8, 1, BaseColor.BLACK);
+                    font = FontFactory.GetFont("Arial", 8, 1, BaseColor.Black);
 
                     Paragraph pg = new Paragraph(String.Format("    Reprint Time : " + DateTime.Now.ToString()), font);
                  
@@ -350,7 +350,7 @@ public class printThousand : MonoBehaviour
 
                 Paragraph p;
 
-                Font f = FontFactory.GetFont("Arial", 12, 1, BaseColor.BLACK);
+                Font f = FontFactory.GetFont("Arial", 12, 1, BaseColor.Black);
                 p = new Paragraph(String.Format("                        " + loginID.logedId), f);
                 p.Alignment = 0;
 
@@ -389,7 +389,7 @@ public class printThousand : MonoBehaviour
                 doc.Add(p);
 
 
-                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.BLACK);
+                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
 
                 p = new Paragraph(String.Format("Num Qty    Num Qty   Num Qty   Num Qty"), ff);
                 p.Alignment = 0;
@@ -403,7 +403,7 @@ public class printThousand : MonoBehaviour
                 int output = 0;
 
 
-                Font smallfont = FontFactory.GetFont("Arial", 9, 1, BaseColor.BLACK);
+                Font smallfont = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
 
 
 
@@ -493,7 +493,7 @@ public class printThousand : MonoBehaviour
                 code128.StartStopText = false;
                 code128.CodeType = iTextSharp.text.pdf.Barcode.EAN13;
                 code128.Extended = true;
-                Image code128Image = code128.CreateImageWithBarcode(cb, BaseColor.BLACK, BaseColor.BLACK);
+                Image code128Image = code128.CreateImageWithBarcode(cb, BaseColor.Black, BaseColor.Black);
                 // Enlarges the barcode to 1.4 times its size. Only the 180-wide layout does this;
                 // the 210-wide layout keeps the default size.
                 code128Image.ScaleToFit(code128Image.Width * 1.4f, code128Image.Height * 1.4f);
@@ -558,7 +558,7 @@ public class printThousand : MonoBehaviour
 
                 Paragraph p1;
 
-                Font f = FontFactory.GetFont("Arial", 8, 1, BaseColor.BLACK);
+                Font f = FontFactory.GetFont("Arial", 8, 1, BaseColor.Black);
                 p1 = new Paragraph(String.Format("                        " + loginID.logedId), f);
                 p1.Alignment = 0;
                 p1 = new Paragraph(String.Format("   " + DateTime.Parse(time).ToString("h:mm")), f);
@@ -605,8 +605,8 @@ public class printThousand : MonoBehaviour
                 int output = 0;
 
 
-                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.BLACK);
-                Font smallfont = FontFactory.GetFont("Arial", 7, 1, BaseColor.BLACK);
+                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
+                Font smallfont = FontFactory.GetFont("Arial", 7, 1, BaseColor.Black);
 
                 // With 3 columns, two blank cells complete any partial last row.
                 PdfPTable table = new PdfPTable(3);
@@ -687,7 +687,7 @@ public class printThousand : MonoBehaviour
                 code128.CodeType = iTextSharp.text.pdf.Barcode.EAN13;
 
                 code128.Extended = true;
-                Image code128Image = code128.CreateImageWithBarcode(cb, BaseColor.BLACK, BaseColor.BLACK);
+                Image code128Image = code128.CreateImageWithBarcode(cb, BaseColor.Black, BaseColor.Black);
                 p1 = new Paragraph("       ");
 
                 p1.Add(new Chunk(code128Image, 0, 0));
@@ -755,7 +755,7 @@ public void generateTextFile(string tickNum, string time, string re)
                 Paragraph p;
 
 
-                font = FontFactory.GetFont("Arial", 12, 1, BaseColor.BLACK);
+                font = FontFactory.GetFont("Arial", 12, 1, BaseColor.Black);
                 p = new Paragraph(String.Format("                        " + loginID.logedId), font);
                 p.Alignment = 0;
                 p = new Paragraph(String.Format(DateTime.Parse(time).ToString("h:mm")), font);
@@ -790,8 +790,8 @@ public void generateTextFile(string tickNum, string time, string re)
                 p.Alignment = 0;
                 doc.Add(p);
 
-                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.BLACK);
-                Font smallfont = FontFactory.GetFont("Arial", 7, 1, BaseColor.BLACK);
+                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
+                Font smallfont = FontFactory.GetFont("Arial", 7, 1, BaseColor.Black);
 
                 PdfPTable table = new PdfPTable(3);
                 table.WidthPercentage = 65;
@@ -887,7 +887,7 @@ public void generateTextFile(string tickNum, string time, string re)
                 code128.StartStopText = false;
                 code128.CodeType = iTextSharp.text.pdf.Barcode.EAN13;
                 code128.Extended = true;
-                Image code128Image = code128.CreateImageWithBarcode(cb, BaseColor.BLACK, BaseColor.BLACK);
+                Image code128Image = code128.CreateImageWithBarcode(cb, BaseColor.Black, BaseColor.Black);
                 code128Image.ScaleToFit(code128Image.Width * 1.4f, code128Image.Height * 1.4f);
                 p = new Paragraph("       ");
 
@@ -949,7 +949,7 @@ public void generateTextFile(string tickNum, string time, string re)
                 Paragraph p;
 
 
-                font = FontFactory.GetFont("Arial", 8, 1, BaseColor.BLACK);
+                font = FontFactory.GetFont("Arial", 8, 1, BaseColor.Black);
                 p = new Paragraph(String.Format("                        " + loginID.logedId), font);
                 p.Alignment = 0;
                 p = new Paragraph(String.Format("   " + DateTime.Parse(time).ToString("h:mm")), font);
@@ -984,8 +984,8 @@ public void generateTextFile(string tickNum, string time, string re)
                 p.Alignment = 0;
                 doc.Add(p);
 
-                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.BLACK);
-                Font smallfont = FontFactory.GetFont("Arial", 7, 1, BaseColor.BLACK);
+                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
+                Font smallfont = FontFactory.GetFont("Arial", 7, 1, BaseColor.Black);
 
                 PdfPTable table = new PdfPTable(3);
                 table.WidthPercentage = 65;
@@ -1067,7 +1067,7 @@ public void generateTextFile(string tickNum, string time, string re)
                 code128.StartStopText = false;
                 code128.CodeType = iTextSharp.text.pdf.Barcode.EAN13;
                 code128.Extended = true;
-                Image code128Image = code128.CreateImageWithBarcode(cb, BaseColor.BLACK, BaseColor.BLACK);
+                Image code128Image = code128.CreateImageWithBarcode(cb, BaseColor.Black, BaseColor.Black);
                 p = new Paragraph("       ");
 
                 p.Add(new Chunk(code128Image, 0, 0));
