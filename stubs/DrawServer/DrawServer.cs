@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
 using System.Threading;
@@ -187,8 +188,7 @@ public class DrawServer
     /// <summary>100 numbers "SSNN": the two-digit slot, then the number drawn for it.</summary>
     public static string numbers(DateTime draw)
     {
-        Random random = new Random((int)(draw.Ticks / TimeSpan.TicksPerMinute % int.MaxValue));
-        return string.Join(",", Enumerable.Range(0, 100).Select(slot => slot.ToString("00") + random.Next(100).ToString("00")));
+        return string.Join(",", Enumerable.Range(0, 100).Select(slot => slot.ToString("00") + (BitConverter.ToUInt32(SHA256.HashData(Encoding.UTF8.GetBytes(draw.ToString("yyyyMMddHHmm") + slot))) % 100).ToString("00")));
     }
 
     string lastResult(DateTime now)

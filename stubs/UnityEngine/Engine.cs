@@ -49,6 +49,17 @@ namespace UnityEngine
                     enable(b);
                 }
             }
+            start();
+        }
+
+        /// <summary>Calls Start on the active behaviours that have not started yet.</summary>
+        static void start()
+        {
+            foreach (MonoBehaviour b in behaviours().Where(b => b.isActiveAndEnabled && !b.started))
+            {
+                b.started = true;
+                call(b, "Start");
+            }
         }
 
         internal static void RequestScene(string name)
@@ -62,13 +73,8 @@ namespace UnityEngine
             Time.deltaTime = frameTime;
             Time.time += frameTime;
             Time.frameCount++;
-            List<MonoBehaviour> all = behaviours();
-            foreach (MonoBehaviour b in all.Where(b => b.isActiveAndEnabled && !b.started))
-            {
-                b.started = true;
-                call(b, "Start");
-            }
-            foreach (MonoBehaviour b in all.Where(b => b.isActiveAndEnabled))
+            start();
+            foreach (MonoBehaviour b in behaviours().Where(b => b.isActiveAndEnabled))
             {
                 call(b, "Update");
             }
