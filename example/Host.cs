@@ -1,6 +1,7 @@
 // The host's input: one command a line, each followed by a frame.
-//   click PATH · type PATH TEXT · pick PATH N · key KEY… · chars TEXT · wait SECONDS · show PATH…
-// PATH is the slash path of GameObject names.
+//   click PATH · type PATH TEXT · pick PATH N · key KEY… · chars TEXT · scroll AMOUNT X Y · drag X1 Y1 X2 Y2
+//   wait SECONDS · show PATH…
+// PATH is the slash path of GameObject names; X and Y are screen pixels.
 using System;
 using System.Linq;
 using TMPro;
@@ -40,6 +41,16 @@ public static class Host
                 case "chars":
                     Engine.Press(new KeyCode[0], line.Trim().Substring(6));
                     break;
+                case "scroll":
+                    float[] n = numbers(line);
+                    Engine.Mouse(n[1], n[2], n[0]);
+                    break;
+                case "drag":
+                    n = numbers(line);
+                    Engine.Mouse(n[0], n[1], 0f, true, true);
+                    Engine.Frame();
+                    Engine.Mouse(n[2], n[3], 0f, false, true);
+                    break;
                 case "wait":
                     Engine.Run(float.Parse(words[1]));
                     return "";
@@ -58,6 +69,11 @@ public static class Host
         }
         Engine.Frame();
         return shown;
+    }
+
+    static float[] numbers(string line)
+    {
+        return line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(float.Parse).ToArray();
     }
 
     static GameObject find(string path)
@@ -108,6 +124,12 @@ public static class Host
         TextMeshProUGUI text = o.GetComponent<TextMeshProUGUI>();
         Toggle toggle = o.GetComponent<Toggle>();
         TMP_Dropdown dropdown = o.GetComponent<TMP_Dropdown>();
+        Camera cam = o.GetComponent<Camera>();
+        if (cam != null)
+        {
+            Vector3 p = cam.transform.position;
+            return "position (" + p.x.ToString("0.##") + ", " + p.y.ToString("0.##") + ") size " + cam.orthographicSize.ToString("0.##");
+        }
         if (input != null)
         {
             return input.text;

@@ -143,6 +143,18 @@ public class JobTests : Game
     }
 
     [Fact]
+    public void the_admin_chart_zooms_to_its_least_size_and_a_drag_pans_inside_the_background()
+    {
+        scene("pbAdmin");
+        run("scroll 1 960 540");
+        Assert.Equal(find<ZoomCanvas>("PbAdmin").minZoom, find<Camera>("PbAdmin/camera").orthographicSize);
+        run("drag 960 540 800 540");
+        Assert.Equal("position (0.3, 0) size 1", show("PbAdmin/camera"));
+        run("drag 960 540 -20000 -20000");
+        Assert.Equal("position (8.22, 5) size 1", show("PbAdmin/camera"));
+    }
+
+    [Fact]
     public void the_card_game_panel_lists_the_coming_draws_and_stakes_the_chosen()
     {
         scene("cardGame");

@@ -102,6 +102,9 @@ namespace UnityEngine
             }
             Input.down.Clear();
             Input.inputString = "";
+            Input.scroll = 0f;
+            Input.mouseDown = false;
+            Input.mouseHeld = false;
             if (pendingScene != null)
             {
                 string name = pendingScene;
@@ -125,6 +128,15 @@ namespace UnityEngine
         {
             Input.down.UnionWith(keys);
             Input.inputString = chars;
+        }
+
+        /// <summary>Moves the pointer; the wheel and the left button are held for the next frame.</summary>
+        public static void Mouse(float x, float y, float scroll = 0f, bool down = false, bool held = false)
+        {
+            Input.mousePosition = new Vector3(x, y, 0f);
+            Input.scroll = scroll;
+            Input.mouseDown = down;
+            Input.mouseHeld = held;
         }
 
         /// <summary>Finds an object by its slash path of names, inactive ones included.</summary>

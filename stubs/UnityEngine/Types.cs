@@ -143,12 +143,13 @@ namespace UnityEngine
     {
         internal static HashSet<KeyCode> down = new HashSet<KeyCode>();
 
+        internal static float scroll;
+        internal static bool mouseDown;
+        internal static bool mouseHeld;
+
         public static string inputString { get; internal set; } = "";
 
-        public static Vector3 mousePosition
-        {
-            get { return Vector3.zero; }
-        }
+        public static Vector3 mousePosition { get; internal set; }
 
         public static bool GetKeyDown(KeyCode key)
         {
@@ -157,17 +158,17 @@ namespace UnityEngine
 
         public static float GetAxis(string axisName)
         {
-            return 0f;
+            return axisName == "Mouse ScrollWheel" ? scroll : 0f;
         }
 
         public static bool GetMouseButtonDown(int button)
         {
-            return false;
+            return button == 0 && mouseDown;
         }
 
         public static bool GetMouseButton(int button)
         {
-            return false;
+            return button == 0 && mouseHeld;
         }
     }
 
