@@ -135,7 +135,8 @@ public static class Scenes
         a.scanNum = input("scan", root);
         GameObject panel = node("advance", root, false);
         a.advancebet = panel.AddComponent<thousandAdvanceBet>();
-        a.advancebet.selectNums = input("draws", panel);
+        a.advancebet.TmainLogic = main;
+        a.advancebet.selectNums = input("draws", panel, _ => a.advancebet.numSelect());
         a.advancebet.outSelectNums = input("outDraws", panel);
         button("close", panel, () => panel.SetActive(false));
         main.advanceObj = panel;

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -57,11 +58,13 @@ public class GridTests : Game
     public void advance_draws_multiply_the_stake_and_the_payout()
     {
         scene("1");
-        run("type Thousand/grid/7 20");
-        main.apimain.advancebet.selectedTimes.AddRange(new[] { "10:00", "10:15", "10:30" });
-        run("click Thousand/chips/20");
+        main.datevalue2 = DateTime.Today.AddHours(21);
+        run("type Thousand/grid/7 20", "key F5", "type Thousand/advance/draws 3", "click Thousand/advance/close", "click Thousand/chips/20");
         Assert.Equal("60", show("Thousand/bet"));
         Assert.Equal("1200", show("Thousand/win"));
+        run("key F5", "type Thousand/advance/draws 4");
+        Assert.Equal("20", show("Thousand/bet"));
+        Assert.Empty(main.apimain.advancebet.selectedTimes);
     }
 
     [Fact]
