@@ -49,7 +49,7 @@ public class apiMain : MonoBehaviour
 
     IEnumerator lastResult()
     {
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
         www.timeout = 10;
         yield return www.SendWebRequest();
         if (www.error != null)
@@ -109,7 +109,7 @@ public class apiMain : MonoBehaviour
             bets.keyvalue.Add(bet.Value);
         }
         int points = TmainLogic.betMoney * Math.Max(1, advancebet.selectedTimes.Count);
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_Save_Ticket/?RETAILERID=" + loginID.logedId + "&points=" + points + "&bets=" + UnityWebRequest.EscapeURL(JsonUtility.ToJson(bets)));
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_Save_Ticket/?RETAILERID=" + loginID.logedId + "&points=" + points + "&bets=" + UnityWebRequest.EscapeURL(JsonUtility.ToJson(bets)));
         www.timeout = 10;
         yield return www.SendWebRequest();
         if (www.error != null)

@@ -108,7 +108,7 @@ public class loginID : MonoBehaviour
         int i = SystemInfo.systemMemorySize;
         ram = i.ToString();
         Debug.Log(urlFour + "AdminClient/?username=" + userName + "&IMEIno=" + imei + "&mobiledesc=" + ram);
-        UnityWebRequest www = UnityWebRequest.Get(urlFour + "LoginClient/?username=" + userName + "&password=" + passwordText + "&IMEIno=" + imei+"&mobiledesc="+ram);
+        using UnityWebRequest www = UnityWebRequest.Get(urlFour + "LoginClient/?username=" + UnityWebRequest.EscapeURL(userName) + "&password=" + UnityWebRequest.EscapeURL(passwordText) + "&IMEIno=" + imei+"&mobiledesc="+ram);
         yield return www.SendWebRequest();
         Debug.Log(www.downloadHandler.text);
         resultkp = JsonUtility.FromJson<Player>(www.downloadHandler.text);

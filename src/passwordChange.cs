@@ -35,14 +35,21 @@ public class passwordChange : MonoBehaviour
     IEnumerator takebuttonAPI()
     {
         passwordObj pan = new passwordObj();
-        UnityWebRequest www = UnityWebRequest.Get("http://api.drawserver.example/Home/Fun_Change_Password_admin/?retailerid=" + loginID.logedId + "&oldpassword=" + UnityWebRequest.EscapeURL(oldPassword.text) + "&newpassword=" + UnityWebRequest.EscapeURL(newPassword.text));
+        using UnityWebRequest www = UnityWebRequest.Get("http://api.drawserver.example/Home/Fun_Change_Password_admin/?retailerid=" + UnityWebRequest.EscapeURL(loginID.logedId) + "&oldpassword=" + UnityWebRequest.EscapeURL(oldPassword.text) + "&newpassword=" + UnityWebRequest.EscapeURL(newPassword.text));
         Debug.Log("http://api.drawserver.example/Home/Fun_Change_Password/?retailerid=" + loginID.logedId);
 
         yield return www.SendWebRequest();
+        if (www.error != null)
+        {
+            loginID.networkError = "Slow Connection Detected";
+            Debug.Log("Error" + www.error);
+            SceneManager.LoadScene(0);
+            yield break;
+        }
         string put = "{\"Items\":" + www.downloadHandler.text + "}";
         Debug.Log(www.downloadHandler.text);
         pan = JsonUtility.FromJson<passwordObj>(put);
-        if (pan.Items[0].Column1 == "Password updated.")
+        if (pan.Items != null && pan.Items.Length > 0 && pan.Items[0].Column1 == "Password updated.")
         {
             Debug.Log("Password updated");
             passwordChanged.SetActive(true);

@@ -101,7 +101,7 @@ public class pbAdminScript : MonoBehaviour
     public IEnumerator lastfiveAPI()
     {
         lastfiveObj pan = new lastfiveObj();
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
         Debug.Log(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
 
         www.timeout = 10;
@@ -160,7 +160,7 @@ public class pbAdminScript : MonoBehaviour
     public IEnumerator checkStatus()
     {
         resultStatus pan = new resultStatus();
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_Get_resultshowstatus");
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_Get_resultshowstatus");
 
         www.timeout = 10;
         yield return www.SendWebRequest();
@@ -188,7 +188,7 @@ public class pbAdminScript : MonoBehaviour
 
     public IEnumerator loadData()
     { 
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "/Fun_get_view_current_first_api");
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "/Fun_get_view_current_first_api");
         www.timeout = 10;
         yield return www.SendWebRequest();
         string resulta = "{\"api_result\":" + www.downloadHandler.text + "}";
@@ -222,7 +222,7 @@ public class pbAdminScript : MonoBehaviour
 
     public IEnumerator loadDatanoInvoke()
     {
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "/Fun_get_view_current_first_api");
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "/Fun_get_view_current_first_api");
         www.timeout = 10;
         yield return www.SendWebRequest();
         string resulta = "{\"api_result\":" + www.downloadHandler.text + "}";
@@ -261,7 +261,7 @@ public class pbAdminScript : MonoBehaviour
         char secondd = hj[hj.Length-1];
 
         dataOriGroupIndi pan = new dataOriGroupIndi();
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "fn_get_sp_view_current_second_api?first2char=" + first + "&thirdchar="+ secondd.ToString());
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "fn_get_sp_view_current_second_api?first2char=" + first + "&thirdchar="+ secondd.ToString());
         Debug.Log(loginID.url + "fn_get_sp_view_current_second_api?first2char=" + first + "&thirdchar=" + secondd.ToString());
         www.timeout = 10;
         yield return www.SendWebRequest();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -87,9 +88,8 @@ public class printThousand : MonoBehaviour
 
         List<FileInfo> s = new List<FileInfo>();
 
-        // Nothing here sorts the listing. Which files get deleted depends on the order GetFiles
-        // returns.
-        foreach (FileInfo fi in di.GetFiles("*.pdf"))
+        // The listing is sorted oldest first, so the oldest files get deleted.
+        foreach (FileInfo fi in di.GetFiles("*.pdf").OrderBy(f => f.LastWriteTime))
         {
             s.Add(fi);
             if (y > no)
@@ -114,14 +114,14 @@ public class printThousand : MonoBehaviour
         // above.
         List<FileInfo> fil;
         fil = new List<FileInfo>(8);
-        foreach (FileInfo fi in di.GetFiles("*.pdf"))
+        foreach (FileInfo fi in di.GetFiles("*.pdf").OrderBy(f => f.LastWriteTime))
         {
             fil.Add(fi);
         };
 
 
         index = 0;
-        // Walks the listing backwards, so the last file listed fills the first row.
+        // Walks the listing backwards, so the newest file fills the first row.
         for (int x = fil.Count - 1; x >= 0; x--)
         {
             Debug.Log(x);
@@ -236,6 +236,7 @@ public class printThousand : MonoBehaviour
             // The delete button is disabled before printing starts. Nothing in this class enables
             // it again.
             wheelrotation.TmainLogic.deleteButton.interactable = false;
+            string printedPath = CurrentDataPath;
 
 
 
@@ -261,15 +262,16 @@ public class printThousand : MonoBehaviour
 
 
                 // checking and deleting exited file   
-                if (File.Exists(CurrentDataPath))
+                if (File.Exists(printedPath))
                 {
-                    File.Delete(CurrentDataPath);
+                    File.Delete(printedPath);
                 }
                 else
                 {
                     // file not found
                     UnityEngine.Debug.LogWarning("File not found: ");
                 }
+                process.Dispose();
             };
 
         }
@@ -353,6 +355,7 @@ public class printThousand : MonoBehaviour
                 Font f = FontFactory.GetFont("Arial", 12, 1, BaseColor.Black);
                 p = new Paragraph(String.Format("                        " + loginID.logedId), f);
                 p.Alignment = 0;
+                doc.Add(p);
 
                 // The time is printed in 12-hour form without AM/PM, for example 14:05 prints as
                 // 2:05.
@@ -561,6 +564,7 @@ public class printThousand : MonoBehaviour
                 Font f = FontFactory.GetFont("Arial", 8, 1, BaseColor.Black);
                 p1 = new Paragraph(String.Format("                        " + loginID.logedId), f);
                 p1.Alignment = 0;
+                doc.Add(p1);
                 p1 = new Paragraph(String.Format("   " + DateTime.Parse(time).ToString("h:mm")), f);
                 p1.Alignment = 0;
 
@@ -758,6 +762,7 @@ public void generateTextFile(string tickNum, string time, string re)
                 font = FontFactory.GetFont("Arial", 12, 1, BaseColor.Black);
                 p = new Paragraph(String.Format("                        " + loginID.logedId), font);
                 p.Alignment = 0;
+                doc.Add(p);
                 p = new Paragraph(String.Format(DateTime.Parse(time).ToString("h:mm")), font);
                 p.Alignment = 0;
 
@@ -952,6 +957,7 @@ public void generateTextFile(string tickNum, string time, string re)
                 font = FontFactory.GetFont("Arial", 8, 1, BaseColor.Black);
                 p = new Paragraph(String.Format("                        " + loginID.logedId), font);
                 p.Alignment = 0;
+                doc.Add(p);
                 p = new Paragraph(String.Format("   " + DateTime.Parse(time).ToString("h:mm")), font);
                 p.Alignment = 0;
 
@@ -1119,6 +1125,7 @@ public void generateTextFile(string tickNum, string time, string re)
                 process.EnableRaisingEvents = true;
                 process.Exited += (sender, e) =>
                 {
+                    process.Dispose();
                 };
 
 

@@ -152,7 +152,7 @@ public class resultsIndiApk : MonoBehaviour
         else
         {
             day.options.Clear();
-            for (int i = 1; i < 31; i++)
+            for (int i = 1; i < (month.value == 1 ? 30 : 31); i++)
             {
                 if (i < 10)
                 {
@@ -178,7 +178,7 @@ public class resultsIndiApk : MonoBehaviour
     IEnumerator resultsFunc()
     {
         resultApiTwo resultres = new resultApiTwo();
-        UnityWebRequest www = UnityWebRequest.Get("https://api.lottery-history.example/history-api?date=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
+        using UnityWebRequest www = UnityWebRequest.Get("https://api.lottery-history.example/history-api?date=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(loginID.url + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         yield return www.SendWebRequest();
         if (www.error != null)
@@ -219,6 +219,10 @@ public class resultsIndiApk : MonoBehaviour
                 timevals.Add(resultdate);
                 timeSelect.options.Add(new TMP_Dropdown.OptionData(resultdate));
                 resultstr = "";
+            }
+            if (timevals.Count == 0)
+            {
+                yield break;
             }
             string[] resultsarr = resultsData[timevals[0]].Split(char.Parse(","));
             for (int i = 0; i < resultsarr.Length; i++)
@@ -358,7 +362,7 @@ public class resultsIndiApk : MonoBehaviour
     {
         bonusClasses result = new bonusClasses();
         int curr = int.Parse(apimain.currentdrawid);
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Get_WinType_details?drawid=" + (curr - timesDrop.value));
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Get_WinType_details?drawid=" + (curr - timesDrop.value));
         Debug.Log(loginID.url + "Get_WinType_details?drawid=" + (curr - timesDrop.value));
         yield return www.SendWebRequest();
         if (www.error != null)

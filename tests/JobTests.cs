@@ -100,6 +100,9 @@ public class JobTests : Game
         run("pick Results/time 3");
         Assert.Equal("09:00 PM", show("Results/time"));
         Assert.NotEqual(first, show("Results/main/57"));
+        run("pick Results/year " + (DateTime.Now.Year - 2021));
+        Assert.Equal("", show("Results/main/57"));
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Fact]
@@ -180,10 +183,10 @@ public class JobTests : Game
     public void the_password_is_changed_and_the_new_one_logs_in()
     {
         scene("1", "1002");
-        run("type Thousand/password/old 5678", "type Thousand/password/new abcd", "type Thousand/password/confirm abcd", "click Thousand/password/update");
+        run("type Thousand/password/old 5678", "type Thousand/password/new ab&cd", "type Thousand/password/confirm ab&cd", "click Thousand/password/update");
         Assert.Equal("Password Updated", show("Thousand/password/result"));
         scene("0");
-        run("type Login/user 1002", "type Login/password abcd", "click Login/login", "wait 1.5");
+        run("type Login/user 1002", "type Login/password ab&cd", "click Login/login", "wait 1.5");
         Assert.Equal("1", Engine.sceneName);
     }
 

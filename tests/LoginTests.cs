@@ -58,4 +58,14 @@ public class LoginTests : Game
         Assert.Equal("0", Engine.sceneName);
         Assert.Equal("Slow Connection Detected", show("Login/networkError"));
     }
+
+    [Fact]
+    public void a_password_change_on_a_lost_server_returns_to_the_login_with_a_notice()
+    {
+        scene("1");
+        System.Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:9");
+        run("type Thousand/password/old 1234", "type Thousand/password/new abcd", "type Thousand/password/confirm abcd", "click Thousand/password/update");
+        Assert.Equal("0", Engine.sceneName);
+        Assert.Equal("Slow Connection Detected", show("Login/networkError"));
+    }
 }

@@ -17,7 +17,7 @@ namespace UnityEngine.Networking
     }
 
     /// <summary>SendWebRequest completes the request at once; the coroutine resumes the next frame.</summary>
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = Timeout.InfiniteTimeSpan };
         public string url;
@@ -52,6 +52,10 @@ namespace UnityEngine.Networking
                 error = "Cannot connect to destination host: " + e.Message;
             }
             return new UnityWebRequestAsyncOperation();
+        }
+
+        public void Dispose()
+        {
         }
 
         static string route(string url)
