@@ -29,7 +29,7 @@ public class keyboardPatta : MonoBehaviour
             calKun -= 9;
             if(calKun<0)
             {
-                calKun+=4;
+                calKun = field;
             }
             else
             {
@@ -45,7 +45,7 @@ public class keyboardPatta : MonoBehaviour
             calKun -= 11;
             if (calKun<0)
             {
-                calKun += 6;
+                calKun = field;
             }
             else
             {
@@ -62,7 +62,7 @@ public class keyboardPatta : MonoBehaviour
             calKun += 9;
             if(calKun>59)
             {
-                calKun -= 4;
+                calKun = field;
             }
             else
             {
@@ -78,7 +78,7 @@ public class keyboardPatta : MonoBehaviour
             calKun += 11;
             if(calKun>59)
             {
-                calKun -= 6;
+                calKun = field;
             }
             else
             {

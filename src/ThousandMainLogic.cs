@@ -315,8 +315,7 @@ public class thousandmainLogic : MonoBehaviour
         }
         catch (Exception ex)
         {
-            // ex.InnerException is often null for IO errors, so this line itself can throw.
-            Debug.Log("ERROR : " + ex.InnerException.ToString());
+            Debug.Log("ERROR : " + ex.ToString());
         }
     }
 
@@ -336,14 +335,13 @@ public class thousandmainLogic : MonoBehaviour
         {
             family();
         }
-        // F2 and F3 check Button.enabled, the component flag, not interactable, so a greyed-out
-        // button still reacts to the key.
-        keyDown = (Input.GetKeyDown(KeyCode.F2) && ftwo.enabled);
+        // F2 and F3 check interactable, so the key does nothing while its play type is on.
+        keyDown = (Input.GetKeyDown(KeyCode.F2) && ftwo.interactable);
         if (keyDown)
         {
             ftwoFunc();
         }
-        keyDown = (Input.GetKeyDown(KeyCode.F3) && fthree.enabled);
+        keyDown = (Input.GetKeyDown(KeyCode.F3) && fthree.interactable);
         if (keyDown)
         {
             fthreeFunc();
@@ -690,13 +688,17 @@ public class thousandmainLogic : MonoBehaviour
             }
             else
             {
-                // On this path only positive rows are rewritten. Rows that dropped to 0 keep their
-                // old text, unlike the single-draw path below, which blanks them.
+                // Positive rows are rewritten and rows that dropped to 0 are blanked, as on the
+                // single-draw path below.
                 for (int l = 0; l < rowTexts.Length; l++)
                 {
                     if (rowInts[l] > 0)
                     {
                         rowTexts[l].text = rowInts[l].ToString();
+                    }
+                    else
+                    {
+                        rowTexts[l].text = "";
                     }
                 }
                 betDoubleText.text = (betMoney * apimain.advancebet.selectedTimes.Count * multiplier).ToString();
@@ -990,7 +992,7 @@ public class thousandmainLogic : MonoBehaviour
                 bool setSelected = setsBool[j];
                 if (setSelected)
                 {
-                    this.initials = j.ToString();
+                    this.initials = alphaNames[j];
                     for (int k = 0; k < allTarget.Length; k++)
                     {
                         if (k < 10)
@@ -1412,10 +1414,7 @@ public class thousandmainLogic : MonoBehaviour
                                         // alphaNames. A key whose label is missing gives -1, and
                                         // indexing rowInts with -1 throws.
                                         int row = alphaNames.IndexOf(key[0].ToString());
-                                        // The weight uses the series index j, while the row comes
-                                        // from the set label, so these can point at different
-                                        // rows.
-                                        int weighted = decrease * multiplyInts[j];
+                                        int weighted = decrease * multiplyInts[row];
                                         Debug.Log(multiplyInts[j]);
                                         betMoney -= weighted;
                                         Debug.Log(decrease);
@@ -1447,7 +1446,7 @@ public class thousandmainLogic : MonoBehaviour
                                     if (!fThree)
                                     {
                                         int row = alphaNames.IndexOf(key[0].ToString());
-                                        int weighted = increase * multiplyInts[j];
+                                        int weighted = increase * multiplyInts[row];
                                         betMoney += weighted;
                                         Debug.Log(increase);
                                         betvalue[key] = allTarget[k].Money;
@@ -1462,13 +1461,12 @@ public class thousandmainLogic : MonoBehaviour
                                     {
                                         betMoney += increase;
                                         betvalue[key] = allTarget[k].Money;
-                                        // This branch adds to row j (series index) rather than the
-                                        // row derived from the key.
-                                        rowInts[j] += increase;
-                                        rowTexts[j].text = rowInts[j].ToString();
+                                        int row = alphaNames.IndexOf(key[0].ToString());
+                                        rowInts[row] += increase;
+                                        rowTexts[row].text = rowInts[row].ToString();
                                         if (sceneNum == 1)
                                         {
-                                            rowRangeTwo[j].text = (rowInts[j] * 2).ToString();
+                                            rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
                                         }
                                     }
                                 }
@@ -1479,8 +1477,8 @@ public class thousandmainLogic : MonoBehaviour
                                 int row = alphaNames.IndexOf(key[0].ToString());
                                 if (!fThree)
                                 {
-                                    // New keys are weighted by the row found from the label, while
-                                    // changed keys above use the series index.
+                                    // New keys are weighted by the row found from the label, as
+                                    // changed keys above are.
                                     int weighted = allTarget[k].Money * multiplyInts[row];
                                     Debug.Log(multiplyInts[j]);
                                     betMoney += weighted;
@@ -1549,7 +1547,7 @@ public class thousandmainLogic : MonoBehaviour
                                         if (!fThree)
                                         {
                                             int row = alphaNames.IndexOf(key[0].ToString());
-                                            int weighted = decrease * multiplyInts[l];
+                                            int weighted = decrease * multiplyInts[row];
                                             Debug.Log(multiplyInts[l]);
                                             betMoney -= weighted;
                                             Debug.Log(decrease);
@@ -1586,7 +1584,7 @@ public class thousandmainLogic : MonoBehaviour
                                         if (!fThree)
                                         {
                                             int row = alphaNames.IndexOf(key[0].ToString());
-                                            int weighted = increase * multiplyInts[l];
+                                            int weighted = increase * multiplyInts[row];
                                             betMoney += weighted;
                                             Debug.Log(increase);
                                             betvalue[key] = allTarget[m].Money;
@@ -1602,12 +1600,13 @@ public class thousandmainLogic : MonoBehaviour
                                         {
                                             betMoney += increase;
                                             betvalue[key] = allTarget[m].Money;
-                                            rowInts[l] += increase;
+                                            int row = alphaNames.IndexOf(key[0].ToString());
+                                            rowInts[row] += increase;
                                             bool isSceneOne = sceneNum == 1;
                                             if (isSceneOne)
                                             {
-                                                rowTexts[l].text = rowInts[l].ToString();
-                                                rowRangeTwo[l].text = (rowInts[l] * 2).ToString();
+                                                rowTexts[row].text = rowInts[row].ToString();
+                                                rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
                                             }
                                         }
                                     }
@@ -1696,7 +1695,7 @@ public class thousandmainLogic : MonoBehaviour
                                             // In scene 1 the row is the key's second character,
                                             // the set digit. "3512" goes to row 5.
                                             int row = int.Parse(allTarget[k].nameInt[1].ToString());
-                                            int weighted = decrease * multiplyInts[j];
+                                            int weighted = decrease * multiplyInts[row];
                                             Debug.Log(multiplyInts[j]);
                                             betMoney -= weighted;
                                             Debug.Log(decrease);
@@ -1730,7 +1729,7 @@ public class thousandmainLogic : MonoBehaviour
                                         if (!fThree)
                                         {
                                             int row = int.Parse(allTarget[k].nameInt[1].ToString());
-                                            int weighted = increase * multiplyInts[j];
+                                            int weighted = increase * multiplyInts[row];
                                             betMoney += weighted;
                                             Debug.Log(increase);
                                             betvalue[allTarget[k].nameInt] = allTarget[k].Money;
@@ -1746,12 +1745,13 @@ public class thousandmainLogic : MonoBehaviour
                                         {
                                             betMoney += increase;
                                             betvalue[allTarget[k].nameInt] = allTarget[k].Money;
-                                            rowInts[j] += increase;
-                                            rowTexts[j].text = rowInts[j].ToString();
+                                            int row = int.Parse(allTarget[k].nameInt[1].ToString());
+                                            rowInts[row] += increase;
+                                            rowTexts[row].text = rowInts[row].ToString();
                                             bool isSceneOne = sceneNum == 1;
                                             if (isSceneOne)
                                             {
-                                                rowRangeTwo[j].text = (rowInts[j] * 2).ToString();
+                                                rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
                                             }
                                         }
                                     }
@@ -2231,7 +2231,7 @@ public class thousandmainLogic : MonoBehaviour
                 bool allMissing = emptyCount == 10;
                 if (allMissing)
                 {
-                    seriesBool[int.Parse(allTarget[0].nameInt[1].ToString())] = true;
+                    seriesBool[int.Parse(allTarget[0].nameInt[0].ToString())] = true;
                 }
             }
             betDoubleText.text = (betMoney * 10).ToString();
@@ -2255,9 +2255,9 @@ public class thousandmainLogic : MonoBehaviour
     }
 
     /// <summary>
-    /// Removes every stake whose key's second character equals the set (the digit, or in scene 2
-    /// its label). It takes the stakes off the set's row unweighted, then zeroes that row and
-    /// rebuilds the totals.
+    /// Removes every stake whose key holds the set (the digit as its second character, or in scene 2
+    /// its label as the first). It takes the stakes off the set's row unweighted, then zeroes that
+    /// row and rebuilds the totals.
     /// </summary>
     public void setsIndiClear(string first)
     {
@@ -2272,7 +2272,7 @@ public class thousandmainLogic : MonoBehaviour
         foreach (KeyValuePair<string, int> item in betvalue)
         {
             Debug.Log(item.Key[0].ToString() + "  " + first);
-            bool matches = item.Key[1].ToString() == first;
+            bool matches = item.Key[isSceneTwo ? 0 : 1].ToString() == first;
             if (matches)
             {
                 // The raw stake is subtracted, not the weighted one. The row is zeroed further
@@ -2287,7 +2287,7 @@ public class thousandmainLogic : MonoBehaviour
             betvalue.Remove(list[i]);
         }
         Debug.Log(allTarget[0].nameInt[0].ToString() + "  " + first);
-        bool showingSet = allTarget[0].nameInt[1].ToString() == first;
+        bool showingSet = allTarget[0].nameInt[isSceneTwo ? 0 : 1].ToString() == first;
         if (showingSet)
         {
             for (int j = 0; j < seriesBool.Length; j++)
@@ -2665,9 +2665,9 @@ public class thousandmainLogic : MonoBehaviour
                     series[i].isOn = false;
                     seriesBool[i] = false;
                 }
-                // The second character of a scene 1 code is the set digit, so this reselects by
-                // set index.
-                seriesBool[int.Parse(allTarget[0].nameInt[1].ToString())] = true;
+                // Reselects the series shown on the buttons, a scene 1 code's first character. Other
+                // scenes take the first button's tens digit, series 0.
+                seriesBool[int.Parse(allTarget[0].nameInt[sceneNum == 1 ? 0 : 1].ToString())] = true;
                 toggleYes = false;
             }
         }
@@ -2736,9 +2736,9 @@ public class thousandmainLogic : MonoBehaviour
                     sets[i].isOn = false;
                     setsBool[i] = false;
                 }
-                // Reselects the set whose label is the first button code's second character. If
-                // that label is not in alphaNames, IndexOf gives -1 and the index throws.
-                setsBool[alphaNames.IndexOf(allTarget[0].nameInt[1].ToString())] = true;
+                // Reselects the set shown on the buttons: its label is a scene 1 code's second
+                // character and the first character elsewhere.
+                setsBool[alphaNames.IndexOf(allTarget[0].nameInt[sceneNum == 1 ? 1 : 0].ToString())] = true;
                 toggleYes = false;
             }
         }
@@ -2793,9 +2793,9 @@ public class thousandmainLogic : MonoBehaviour
                     // setsIndiClear expects the set index as text.
                     setsIndiClear(i.ToString());
                 }
-                // The buttons are blanked only when the displayed set (second code character) is
+                // The buttons are blanked only when the displayed set (first code character) is
                 // in the first half.
-                bool firstHalfShown = int.Parse(allTarget[0].nameInt[1].ToString()) < 10;
+                bool firstHalfShown = alphaNames.IndexOf(allTarget[0].nameInt[0].ToString()) < 10;
                 if (firstHalfShown)
                 {
                     for (int i = 0; i < allTarget.Length; i++)
@@ -2873,8 +2873,7 @@ public class thousandmainLogic : MonoBehaviour
                 {
                     setsIndiClear(i.ToString());
                 }
-                // Strictly greater than 10, so set 10 on screen does not count as shown.
-                bool secondHalfShown = int.Parse(allTarget[0].nameInt[1].ToString()) > 10;
+                bool secondHalfShown = alphaNames.IndexOf(allTarget[0].nameInt[0].ToString()) >= 10;
                 if (secondHalfShown)
                 {
                     for (int i = 0; i < allTarget.Length; i++)

@@ -18,6 +18,9 @@ public class footballAdvanceBet : MonoBehaviour
     private void OnEnable() {
         enabledObj = 0;
         DateTime dateTime = MainLogic.dateValue5.AddMinutes(15);
+        if (dateTime.Hour < 10) {
+            dateTime = dateTime.Date.AddHours(10);
+        }
         int neeru = 0;
 
         for (int i = 0; i < timeToogles.Length; i++) {

@@ -37,6 +37,7 @@ public class pattaIndiField : MonoBehaviour
     public List<string> finalCal= new List<string>();
     public List<int> allinOne= new List<int>();
     private Coroutine updateCoroutine;
+    private Coroutine updateCoroutineTwo;
     public keyboardPB kb;
 
 
@@ -108,6 +109,7 @@ public class pattaIndiField : MonoBehaviour
                 else if ((fromSort[t].Contains("-") == true) && fromSort[t].Length == 2)
                 {
                     fromSort.RemoveAt(t);
+                    t--;
                 }
                 else if(fromSort[t].Length == 2)
                 {
@@ -119,11 +121,13 @@ public class pattaIndiField : MonoBehaviour
                 }
             }
             fromSort=fromSort.Distinct().ToList();
+            allValuesSend = allValuesSend.Distinct().ToList();
             for (int t = 0; t < fromSort.Count;t++)
             {
                 if (fromSort[t].Contains("-") == false && allValues.Contains(fromSort[t]))
                 {
                     fromSort.RemoveAt(t);
+                    t--;
                 }
             }
             thousandml.apimain.pbNums.Clear();
@@ -155,14 +159,17 @@ public class pattaIndiField : MonoBehaviour
                             if (int.Parse(allValuesSend[c]) < int.Parse(hj[1]) && int.Parse(allValuesSend[c]) > int.Parse(hj[0]))
                             {
                                 fromSort.RemoveAt(g);
+                                g--;
                             }
                         }
                         else if (thousandml.apimain.pbNums.Contains(fromSort[g]) == true)
                         {
                             fromSort.RemoveAt(g);
+                            g--;
                         }
                     }
                     allValuesSend.Remove(allValuesSend[c]);
+                    c--;
                 }
 
             }
@@ -267,6 +274,7 @@ public class pattaIndiField : MonoBehaviour
                 else if ((fromSort[t].Contains("-") == true) && fromSort[t].Length == 2)
                 {
                     fromSort.RemoveAt(t);
+                    t--;
                 }
                 else if (fromSort[t].Length == 2)
                 {
@@ -641,11 +649,11 @@ public class pattaIndiField : MonoBehaviour
 
             // Convert the StringBuilder to a string
             string result = sb.ToString();
-            if (updateCoroutine != null)
+            if (updateCoroutineTwo != null)
             {
-                StopCoroutine(updateCoroutine);
+                StopCoroutine(updateCoroutineTwo);
             }
-            updateCoroutine = StartCoroutine(UpdateInputFieldTwo(result));
+            updateCoroutineTwo = StartCoroutine(UpdateInputFieldTwo(result));
             tick.isOn = false;
             isUpdatingText=false;
         }

@@ -20,6 +20,10 @@ public class thousandAdvanceBet : MonoBehaviour
     {
         DateTime now = TmainLogic.datevalue2;
         DateTime dateTime = now.Date.AddMinutes((now.Hour * 60 + now.Minute) / 15 * 15 + 15);
+        if (dateTime.Hour < 10)
+        {
+            dateTime = dateTime.Date.AddHours(10);
+        }
         List<string> times = new List<string>();
         for (int i = 0; i < 52; i++)
         {

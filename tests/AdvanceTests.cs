@@ -19,13 +19,18 @@ public class AdvanceTests : Game
     }
 
     [Fact]
-    public void no_draw_is_listed_before_ten()
+    public void before_ten_the_lists_start_at_the_first_draw()
     {
         scene("cardGame");
         find<mainLogicATwo>("CardGame").dateValue5 = DateTime.Today.AddHours(8);
         run("click CardGame/open");
-        Assert.Equal("Remaining Draw : 0", show("CardGame/advance/total"));
-        Assert.Equal("(inactive)", show("CardGame/advance/times/0"));
+        Assert.Equal("Remaining Draw : 48", show("CardGame/advance/total"));
+        Assert.Equal("10:00", show("CardGame/advance/times/0/time"));
+        scene("football");
+        find<mainLogicATwo3>("Football").dateValue5 = DateTime.Today.AddHours(8);
+        run("click Football/open");
+        Assert.Equal("Remaining Draw : 48", show("Football/advance/total"));
+        Assert.Equal("10:00", show("Football/advance/times/0/time"));
     }
 
     [Fact]

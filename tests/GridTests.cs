@@ -81,6 +81,17 @@ public class GridTests : Game
     }
 
     [Fact]
+    public void ticking_a_set_books_a_changed_shown_stake_on_its_own_row()
+    {
+        scene("1");
+        run("key F3", "click Thousand/series/3", "type Thousand/grid/7 20", "click Thousand/sets/5", "type Thousand/grid/7 30", "click Thousand/setsTick/0");
+        Assert.Equal(30, main.betvalue["3007"]);
+        Assert.Equal("30", show("Thousand/rows/total0"));
+        Assert.Equal("30", show("Thousand/rows/total5"));
+        Assert.Equal("60", show("Thousand/bet"));
+    }
+
+    [Fact]
     public void a_single_series_click_selects_only_it_and_shows_its_results()
     {
         bookAcross();
@@ -115,6 +126,7 @@ public class GridTests : Game
         run("click Thousand/allSeries");
         Assert.Empty(main.betvalue);
         Assert.All(main.rowInts, r => Assert.Equal(0, r));
+        Assert.Equal(new[] { 9 }, Enumerable.Range(0, 10).Where(i => main.seriesBool[i]));
     }
 
     [Fact]
@@ -133,6 +145,19 @@ public class GridTests : Game
         run("type Future/grid/5 10", "click Future/half/0");
         Assert.Equal("ABCDEFGHIJ".Select(c => c + "05"), main.betvalue.Keys);
         Assert.Equal("550", show("Future/bet"));
+    }
+
+    [Fact]
+    public void future_series_and_set_ticks_keep_the_keys_under_the_set_labels()
+    {
+        scene("future");
+        run("type Future/grid/5 10", "click Future/seriesTick/3", "click Future/setsTick/2");
+        Assert.Equal(new[] { "A05", "C05" }, main.betvalue.Keys);
+        run("click Future/setsTick/2");
+        Assert.Equal(new[] { "A05" }, main.betvalue.Keys);
+        run("click Future/allSets/0", "click Future/allSets/0");
+        Assert.Equal(new[] { 19 }, Enumerable.Range(0, 20).Where(i => main.setsBool[i]));
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Fact]

@@ -43,6 +43,8 @@ public class JobTests : Game
         Assert.Equal("60", show("Thousand/rows/total2"));
         Assert.Equal("*3", show("Thousand/rows/weight2"));
         Assert.Equal("120", show("Thousand/win"));
+        run("key F2");
+        Assert.Equal("60", show("Thousand/rows/total2"));
     }
 
     [Fact]

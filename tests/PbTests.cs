@@ -19,15 +19,19 @@ public class PbTests : Game
         Assert.Equal(new[] { "15", "22" }, row(1).allValuesSend);
         Assert.Equal("12-", show("Hockey/pb/2/from"));
         Assert.DoesNotContain("05", row(2).allValuesSend);
+        run("type Hockey/pb/3/from 30-3331-32");
+        Assert.Equal(new[] { "30", "31", "32", "33" }, row(3).allValuesSend);
     }
 
     [Fact]
     public void a_value_already_in_another_row_is_dropped()
     {
         scene("hockey");
-        run("type Hockey/pb/0/from 05-08", "type Hockey/pb/1/from 0710");
+        run("type Hockey/pb/0/from 05-08", "type Hockey/pb/1/from 060710");
         Assert.Equal("10", show("Hockey/pb/1/from"));
         Assert.Equal(new[] { "10" }, row(1).allValuesSend);
+        run("type Hockey/pb/2/from 06-07");
+        Assert.Empty(row(2).allValuesSend);
     }
 
     [Fact]
