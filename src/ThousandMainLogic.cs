@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -288,7 +287,7 @@ public class thousandmainLogic : MonoBehaviour
     {
         if (saveButton.interactable || apimain.timings.activeInHierarchy)
         {
-            if (this.sceneNum == 3)
+            if (sceneNum == 3)
             {
                 SceneManager.LoadScene(0);
             }
@@ -330,24 +329,20 @@ public class thousandmainLogic : MonoBehaviour
             Debug.Log("affsf");
             clearFunc();
         }
-        bool keyDown = Input.GetKeyDown(KeyCode.F11);
-        if (keyDown)
+        if (Input.GetKeyDown(KeyCode.F11))
         {
             family();
         }
         // F2 and F3 check interactable, so the key does nothing while its play type is on.
-        keyDown = (Input.GetKeyDown(KeyCode.F2) && ftwo.interactable);
-        if (keyDown)
+        if (Input.GetKeyDown(KeyCode.F2) && ftwo.interactable)
         {
             ftwoFunc();
         }
-        keyDown = (Input.GetKeyDown(KeyCode.F3) && fthree.interactable);
-        if (keyDown)
+        if (Input.GetKeyDown(KeyCode.F3) && fthree.interactable)
         {
             fthreeFunc();
         }
-        keyDown = Input.GetKeyDown(KeyCode.F5);
-        if (keyDown)
+        if (Input.GetKeyDown(KeyCode.F5))
         {
             advancedBetFunc();
         }
@@ -542,8 +537,7 @@ public class thousandmainLogic : MonoBehaviour
             // Pair modes (bp, fp, sp) book the button's matching pair code into row 0 and also
             // adjust betMoney. betMoney is rebuilt further down anyway, so only the rowInts
             // changes last.
-            bool pairSelected = bpBool;
-            if (pairSelected)
+            if (bpBool)
             {
                 // The pair code comes from the button itself, not from the series/set prefix.
                 text = button.bp;
@@ -581,8 +575,7 @@ public class thousandmainLogic : MonoBehaviour
                 }
                 text = button.bp;
             }
-            pairSelected = fpBool;
-            if (pairSelected)
+            if (fpBool)
             {
                 text = button.fp;
                 if (money > 0)
@@ -619,8 +612,7 @@ public class thousandmainLogic : MonoBehaviour
                 }
                 text = button.fp;
             }
-            pairSelected = spBool;
-            if (pairSelected)
+            if (spBool)
             {
                 text = button.sp;
                 if (money > 0)
@@ -676,8 +668,7 @@ public class thousandmainLogic : MonoBehaviour
         // With advance draws chosen, the shown stake is multiplied by the number of draws. For
         // example, betMoney 25 over 3 draws shows 75, and with multiplier 20 the payout text shows
         // 1500.
-        bool hasAdvanceTimes = apimain.advancebet.selectedTimes.Count > 0;
-        if (hasAdvanceTimes)
+        if (apimain.advancebet.selectedTimes.Count > 0)
         {
             betText.text = (betMoney * apimain.advancebet.selectedTimes.Count).ToString();
             if (sceneNum == 3)
@@ -707,8 +698,7 @@ public class thousandmainLogic : MonoBehaviour
         else
         {
             betText.text = betMoney.ToString();
-            bool isSceneThree = sceneNum == 3;
-            if (isSceneThree)
+            if (sceneNum == 3)
             {
                 betDoubleText.text = (betMoney * 10).ToString();
             }
@@ -802,8 +792,7 @@ public class thousandmainLogic : MonoBehaviour
         }
         // The clicked object's name is the series digit.
         initialsSeries = EventSystem.current.currentSelectedGameObject.name;
-        bool isSceneTwoOrThree = sceneNum == 3 || sceneNum == 2;
-        if (isSceneTwoOrThree)
+        if (sceneNum == 3 || sceneNum == 2)
         {
             for (int j = 0; j < allTarget.Length; j++)
             {
@@ -893,8 +882,7 @@ public class thousandmainLogic : MonoBehaviour
         Debug.Log("meee");
         // The clicked object's name must parse as an integer inside borderColor's range.
         border.color = borderColor[int.Parse(initials)];
-        bool isSceneTwoOrThree = sceneNum == 3 || sceneNum == 2;
-        if (isSceneTwoOrThree)
+        if (sceneNum == 3 || sceneNum == 2)
         {
             for (int j = 0; j < allTarget.Length; j++)
             {
@@ -965,44 +953,39 @@ public class thousandmainLogic : MonoBehaviour
         int missingCount = 0;
         for (int i = 0; i < series.Length; i++)
         {
-            bool isMissing = !series[i];
-            if (isMissing)
+            if (!series[i])
             {
                 missingCount++;
             }
         }
         // Checks for exactly 10, so this only fires when series holds 10 entries.
-        bool allMissing = missingCount == 10;
-        if (allMissing)
+        if (missingCount == 10)
         {
             allSeries.isOn = true;
         }
         // A click supplies the series from the clicked object's name. Programmatic calls
         // (toggleYes true) keep the value the caller put in initialsSeries.
-        bool fromClick = !toggleYes;
-        if (fromClick)
+        if (!toggleYes)
         {
-            this.initialsSeries = EventSystem.current.currentSelectedGameObject.name;
+            initialsSeries = EventSystem.current.currentSelectedGameObject.name;
         }
-        bool isSceneTwoOrThree = sceneNum == 3 || sceneNum == 2;
-        if (isSceneTwoOrThree)
+        if (sceneNum == 3 || sceneNum == 2)
         {
             for (int j = 0; j < setsBool.Length; j++)
             {
-                bool setSelected = setsBool[j];
-                if (setSelected)
+                if (setsBool[j])
                 {
-                    this.initials = alphaNames[j];
+                    initials = alphaNames[j];
                     for (int k = 0; k < allTarget.Length; k++)
                     {
                         if (k < 10)
                         {
-                            allTarget[k].nameInt = this.initials + "0" + k.ToString();
+                            allTarget[k].nameInt = initials + "0" + k.ToString();
                             allTarget[k].nameText.text = allTarget[k].nameInt;
                         }
                         else
                         {
-                            allTarget[k].nameInt = this.initials + k.ToString();
+                            allTarget[k].nameInt = initials + k.ToString();
                             allTarget[k].nameText.text = allTarget[k].nameInt;
                         }
                         if (allTarget[k].Money > 0)
@@ -1112,31 +1095,20 @@ public class thousandmainLogic : MonoBehaviour
                     }
                     // Row range labels read series digit + row digit + "00-99". Series 4, row 2
                     // shows "4200-4299".
-                    bool notSceneThree = sceneNum != 3;
-                    if (notSceneThree)
+                    if (sceneNum != 3)
                     {
                         for (int l = 0; l < rowRange.Length; l++)
                         {
-                            rowRange[l].text = string.Concat(new string[]
-                            {
-                                initialsSeries,
-                                l.ToString(),
-                                "00-",
-                                initialsSeries,
-                                l.ToString(),
-                                "99"
-                            });
+                            rowRange[l].text = initialsSeries + l.ToString() + "00-" + initialsSeries + l.ToString() + "99";
                         }
                     }
                     mainmoneyText.text = mainMoney.ToString();
                     // Totals are redrawn once for each selected set, so they end up reflecting the
                     // last pass.
-                    bool hasAdvanceTimes = apimain.advancebet.selectedTimes.Count > 0;
-                    if (hasAdvanceTimes)
+                    if (apimain.advancebet.selectedTimes.Count > 0)
                     {
                         betText.text = (betMoney * apimain.advancebet.selectedTimes.Count).ToString();
-                        bool isSceneThree = sceneNum == 3;
-                        if (isSceneThree)
+                        if (sceneNum == 3)
                         {
                             betDoubleText.text = (betMoney * apimain.advancebet.selectedTimes.Count * 10).ToString();
                         }
@@ -1149,8 +1121,7 @@ public class thousandmainLogic : MonoBehaviour
                     else
                     {
                         betText.text = betMoney.ToString();
-                        bool isSceneThree = sceneNum == 3;
-                        if (isSceneThree)
+                        if (sceneNum == 3)
                         {
                             betDoubleText.text = (betMoney * 10).ToString();
                         }
@@ -1166,20 +1137,19 @@ public class thousandmainLogic : MonoBehaviour
         {
             for (int j = 0; j < setsBool.Length; j++)
             {
-                bool setSelected = setsBool[j];
-                if (setSelected)
+                if (setsBool[j])
                 {
-                    this.initials = j.ToString();
+                    initials = j.ToString();
                     for (int k = 0; k < allTarget.Length; k++)
                     {
                         if (k < 10)
                         {
-                            allTarget[k].nameInt = this.initialsSeries + this.initials + "0" + k.ToString();
+                            allTarget[k].nameInt = initialsSeries + initials + "0" + k.ToString();
                             allTarget[k].nameText.text = allTarget[k].nameInt;
                         }
                         else
                         {
-                            allTarget[k].nameInt = this.initialsSeries + this.initials + k.ToString();
+                            allTarget[k].nameInt = initialsSeries + initials + k.ToString();
                             allTarget[k].nameText.text = allTarget[k].nameInt;
                         }
                         if (allTarget[k].Money > 0)
@@ -1279,29 +1249,18 @@ public class thousandmainLogic : MonoBehaviour
                             }
                         }
                     }
-                    bool notSceneThree = sceneNum != 3;
-                    if (notSceneThree)
+                    if (sceneNum != 3)
                     {
                         for (int l = 0; l < rowRange.Length; l++)
                         {
-                            rowRange[l].text = string.Concat(new string[]
-                            {
-                                initialsSeries,
-                                l.ToString(),
-                                "00-",
-                                initialsSeries,
-                                l.ToString(),
-                                "99"
-                            });
+                            rowRange[l].text = initialsSeries + l.ToString() + "00-" + initialsSeries + l.ToString() + "99";
                         }
                     }
                     mainmoneyText.text = mainMoney.ToString();
-                    bool hasAdvanceTimes = apimain.advancebet.selectedTimes.Count > 0;
-                    if (hasAdvanceTimes)
+                    if (apimain.advancebet.selectedTimes.Count > 0)
                     {
                         betText.text = (betMoney * apimain.advancebet.selectedTimes.Count).ToString();
-                        bool isSceneThree = sceneNum == 3;
-                        if (isSceneThree)
+                        if (sceneNum == 3)
                         {
                             betDoubleText.text = (betMoney * apimain.advancebet.selectedTimes.Count * 10).ToString();
                         }
@@ -1314,8 +1273,7 @@ public class thousandmainLogic : MonoBehaviour
                     else
                     {
                         betText.text = betMoney.ToString();
-                        bool isSceneThree = sceneNum == 3;
-                        if (isSceneThree)
+                        if (sceneNum == 3)
                         {
                             betDoubleText.text = (betMoney * 10).ToString();
                         }
@@ -1342,47 +1300,42 @@ public class thousandmainLogic : MonoBehaviour
         {
             // This loop is bounded by series.Length but indexes sets, so sets needs at least as
             // many entries as series.
-            bool isMissing = !sets[i];
-            if (isMissing)
+            if (!sets[i])
             {
                 missingCount++;
             }
         }
-        bool allMissing = missingCount == 10;
-        if (allMissing)
+        if (missingCount == 10)
         {
             allSets.isOn = true;
         }
         // The clicked object's name is the set index. It must parse and lie within alphaNames and
         // colorSets.
         int selectedIndex = int.Parse(EventSystem.current.currentSelectedGameObject.name);
-        bool fromClick = !toggleYes;
-        if (fromClick)
+        if (!toggleYes)
         {
             // Programmatic calls (toggleYes true) keep the initials already placed by the caller.
-            this.initials = alphaNames[selectedIndex];
+            initials = alphaNames[selectedIndex];
         }
-        this.colorStore = selectedIndex;
-        bool isSceneThree = sceneNum == 3;
-        if (isSceneThree)
+        colorStore = selectedIndex;
+        if (sceneNum == 3)
         {
             for (int j = 0; j < seriesBool.Length; j++)
             {
-                bool seriesSelected = seriesBool[j];
-                if (seriesSelected)
+                if (seriesBool[j])
                 {
                     seriesCount++;
-                    this.initialsSeries = j.ToString();
+                    initialsSeries = j.ToString();
                     for (int k = 0; k < allTarget.Length; k++)
                     {
                         if (k < 10)
                         {
-                            allTarget[k].nameInt = this.initials + "0" + k.ToString();
+                            allTarget[k].nameInt = initials + "0" + k.ToString();
                             allTarget[k].nameText.text = allTarget[k].nameInt;
                         }
                         else
                         {
-                            allTarget[k].nameInt = this.initials + k.ToString();
+                            allTarget[k].nameInt = initials + k.ToString();
                             allTarget[k].nameText.text = allTarget[k].nameInt;
                         }
                         if (allTarget[k].Money > 0)
@@ -1390,11 +1343,9 @@ public class thousandmainLogic : MonoBehaviour
                             // The key stays empty outside scene 3. This branch only runs in scene
                             // 3, so it is always filled here.
                             string key = "";
-                            bool keyWithBox = sceneNum == 3;
-                            if (keyWithBox)
+                            if (sceneNum == 3)
                             {
-                                bool interactable = BoxButton.interactable;
-                                if (interactable)
+                                if (BoxButton.interactable)
                                 {
                                     key = allTarget[k].nameInt;
                                 }
@@ -1512,26 +1463,24 @@ public class thousandmainLogic : MonoBehaviour
         {
             // Scene 2 builds keys from the set label only, so every selected series writes to the
             // same key.
-            bool isSceneTwo = sceneNum == 2;
-            if (isSceneTwo)
+            if (sceneNum == 2)
             {
                 for (int l = 0; l < seriesBool.Length; l++)
                 {
-                    bool seriesSelected = seriesBool[l];
-                    if (seriesSelected)
+                    if (seriesBool[l])
                     {
                         seriesCount++;
-                        this.initialsSeries = l.ToString();
+                        initialsSeries = l.ToString();
                         for (int m = 0; m < allTarget.Length; m++)
                         {
                             if (m < 10)
                             {
-                                allTarget[m].nameInt = this.initials + "0" + m.ToString();
+                                allTarget[m].nameInt = initials + "0" + m.ToString();
                                 allTarget[m].nameText.text = allTarget[m].nameInt;
                             }
                             else
                             {
-                                allTarget[m].nameInt = this.initials + m.ToString();
+                                allTarget[m].nameInt = initials + m.ToString();
                                 allTarget[m].nameText.text = allTarget[m].nameInt;
                             }
                             if (allTarget[m].Money > 0)
@@ -1556,8 +1505,7 @@ public class thousandmainLogic : MonoBehaviour
                                             // Scene 2 never equals 1, so row texts are not
                                             // rewritten here. The loop after the series pass
                                             // redraws every positive row instead.
-                                            bool isSceneOne = sceneNum == 1;
-                                            if (isSceneOne)
+                                            if (sceneNum == 1)
                                             {
                                                 rowTexts[row].text = rowInts[row].ToString();
                                                 rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
@@ -1570,8 +1518,7 @@ public class thousandmainLogic : MonoBehaviour
                                             Debug.Log(decrease);
                                             betvalue[key] = allTarget[m].Money;
                                             rowInts[row] -= decrease;
-                                            bool isSceneOne = sceneNum == 1;
-                                            if (isSceneOne)
+                                            if (sceneNum == 1)
                                             {
                                                 rowTexts[row].text = rowInts[row].ToString();
                                                 rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
@@ -1589,8 +1536,7 @@ public class thousandmainLogic : MonoBehaviour
                                             Debug.Log(increase);
                                             betvalue[key] = allTarget[m].Money;
                                             rowInts[row] += weighted;
-                                            bool isSceneOne = sceneNum == 1;
-                                            if (isSceneOne)
+                                            if (sceneNum == 1)
                                             {
                                                 rowTexts[row].text = rowInts[row].ToString();
                                                 rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
@@ -1602,8 +1548,7 @@ public class thousandmainLogic : MonoBehaviour
                                             betvalue[key] = allTarget[m].Money;
                                             int row = alphaNames.IndexOf(key[0].ToString());
                                             rowInts[row] += increase;
-                                            bool isSceneOne = sceneNum == 1;
-                                            if (isSceneOne)
+                                            if (sceneNum == 1)
                                             {
                                                 rowTexts[row].text = rowInts[row].ToString();
                                                 rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
@@ -1623,8 +1568,7 @@ public class thousandmainLogic : MonoBehaviour
                                         betMoney += weighted;
                                         betvalue[key] = allTarget[m].Money;
                                         rowInts[row] += weighted;
-                                        bool isSceneOne = sceneNum == 1;
-                                        if (isSceneOne)
+                                        if (sceneNum == 1)
                                         {
                                             rowTexts[row].text = rowInts[row].ToString();
                                             rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
@@ -1636,8 +1580,7 @@ public class thousandmainLogic : MonoBehaviour
                                         betMoney += allTarget[m].Money;
                                         betvalue[key] = allTarget[m].Money;
                                         rowInts[row] += allTarget[m].Money;
-                                        bool isSceneOne = sceneNum == 1;
-                                        if (isSceneOne)
+                                        if (sceneNum == 1)
                                         {
                                             rowTexts[row].text = rowInts[row].ToString();
                                             rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
@@ -1651,8 +1594,7 @@ public class thousandmainLogic : MonoBehaviour
                 // Only positive rows are redrawn, so a row that reached 0 keeps its previous text.
                 for (int n = 0; n < rowTexts.Length; n++)
                 {
-                    bool hasBet = rowInts[n] > 0;
-                    if (hasBet)
+                    if (rowInts[n] > 0)
                     {
                         rowTexts[n].text = rowInts[n].ToString();
                     }
@@ -1666,21 +1608,20 @@ public class thousandmainLogic : MonoBehaviour
                 colorSets[colorStore].color = alphaCol;
                 for (int j = 0; j < seriesBool.Length; j++)
                 {
-                    bool seriesSelected = seriesBool[j];
-                    if (seriesSelected)
+                    if (seriesBool[j])
                     {
                         seriesCount++;
-                        this.initialsSeries = j.ToString();
+                        initialsSeries = j.ToString();
                         for (int k = 0; k < allTarget.Length; k++)
                         {
                             if (k < 10)
                             {
-                                allTarget[k].nameInt = this.initialsSeries + this.initials + "0" + k.ToString();
+                                allTarget[k].nameInt = initialsSeries + initials + "0" + k.ToString();
                                 allTarget[k].nameText.text = allTarget[k].nameInt;
                             }
                             else
                             {
-                                allTarget[k].nameInt = this.initialsSeries + this.initials + k.ToString();
+                                allTarget[k].nameInt = initialsSeries + initials + k.ToString();
                                 allTarget[k].nameText.text = allTarget[k].nameInt;
                             }
                             if (allTarget[k].Money > 0)
@@ -1702,8 +1643,7 @@ public class thousandmainLogic : MonoBehaviour
                                             betvalue[allTarget[k].nameInt] = allTarget[k].Money;
                                             rowInts[row] -= weighted;
                                             rowTexts[row].text = rowInts[row].ToString();
-                                            bool isSceneOne = sceneNum == 1;
-                                            if (isSceneOne)
+                                            if (sceneNum == 1)
                                             {
                                                 rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
                                             }
@@ -1716,8 +1656,7 @@ public class thousandmainLogic : MonoBehaviour
                                             betvalue[allTarget[k].nameInt] = allTarget[k].Money;
                                             rowInts[row] -= decrease;
                                             rowTexts[row].text = rowInts[row].ToString();
-                                            bool isSceneOne = sceneNum == 1;
-                                            if (isSceneOne)
+                                            if (sceneNum == 1)
                                             {
                                                 rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
                                             }
@@ -1735,8 +1674,7 @@ public class thousandmainLogic : MonoBehaviour
                                             betvalue[allTarget[k].nameInt] = allTarget[k].Money;
                                             rowInts[row] += weighted;
                                             rowTexts[row].text = rowInts[row].ToString();
-                                            bool isSceneOne = sceneNum == 1;
-                                            if (isSceneOne)
+                                            if (sceneNum == 1)
                                             {
                                                 rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
                                             }
@@ -1748,8 +1686,7 @@ public class thousandmainLogic : MonoBehaviour
                                             int row = int.Parse(allTarget[k].nameInt[1].ToString());
                                             rowInts[row] += increase;
                                             rowTexts[row].text = rowInts[row].ToString();
-                                            bool isSceneOne = sceneNum == 1;
-                                            if (isSceneOne)
+                                            if (sceneNum == 1)
                                             {
                                                 rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
                                             }
@@ -1768,8 +1705,7 @@ public class thousandmainLogic : MonoBehaviour
                                         betvalue[allTarget[k].nameInt] = allTarget[k].Money;
                                         rowInts[row] += weighted;
                                         rowTexts[row].text = rowInts[row].ToString();
-                                        bool isSceneOne = sceneNum == 1;
-                                        if (isSceneOne)
+                                        if (sceneNum == 1)
                                         {
                                             rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
                                         }
@@ -1780,8 +1716,7 @@ public class thousandmainLogic : MonoBehaviour
                                         betvalue[allTarget[k].nameInt] = allTarget[k].Money;
                                         rowInts[row] += allTarget[k].Money;
                                         rowTexts[row].text = rowInts[row].ToString();
-                                        bool isSceneOne = sceneNum == 1;
-                                        if (isSceneOne)
+                                        if (sceneNum == 1)
                                         {
                                             rowRangeTwo[row].text = (rowInts[row] * 2).ToString();
                                         }
@@ -1795,31 +1730,20 @@ public class thousandmainLogic : MonoBehaviour
                 // in the loop above.
                 for (int l = 0; l < rowRange.Length; l++)
                 {
-                    rowRange[l].text = string.Concat(new string[]
-                    {
-                        this.initialsSeries,
-                        l.ToString(),
-                        "00-",
-                        this.initialsSeries,
-                        l.ToString(),
-                        "99"
-                    });
+                    rowRange[l].text = initialsSeries + l.ToString() + "00-" + initialsSeries + l.ToString() + "99";
                 }
             }
         }
         // Ticks the all-series box once exactly 10 series were booked.
-        bool allSeriesSelected = seriesCount == 10;
-        if (allSeriesSelected)
+        if (seriesCount == 10)
         {
             allSeries.isOn = true;
         }
         mainmoneyText.text = mainMoney.ToString();
-        bool hasAdvanceTimes = apimain.advancebet.selectedTimes.Count > 0;
-        if (hasAdvanceTimes)
+        if (apimain.advancebet.selectedTimes.Count > 0)
         {
             betText.text = (betMoney * apimain.advancebet.selectedTimes.Count).ToString();
-            bool showTenfold = sceneNum == 3;
-            if (showTenfold)
+            if (sceneNum == 3)
             {
                 betDoubleText.text = (betMoney * apimain.advancebet.selectedTimes.Count * 10).ToString();
             }
@@ -1832,8 +1756,7 @@ public class thousandmainLogic : MonoBehaviour
         else
         {
             betText.text = betMoney.ToString();
-            bool showTenfold = sceneNum == 3;
-            if (showTenfold)
+            if (sceneNum == 3)
             {
                 betDoubleText.text = (betMoney * 10).ToString();
             }
@@ -1912,7 +1835,7 @@ public class thousandmainLogic : MonoBehaviour
         }
         for (int i = 0; i < rowRange.Length; i++)
         {
-            rowRange[i].text = string.Concat(new string[] { initialsSeries, i.ToString(), "00-", initialsSeries, i.ToString(), "99" });
+            rowRange[i].text = initialsSeries + i.ToString() + "00-" + initialsSeries + i.ToString() + "99";
         }
         // Lowered before the result copy. Nothing after this changes toggles.
         toggleYes = false;
@@ -1944,15 +1867,13 @@ public class thousandmainLogic : MonoBehaviour
         int selectedCount = 0;
         for (int i = 0; i < sets.Length; i++)
         {
-            bool isOn = sets[i].isOn;
-            if (isOn)
+            if (sets[i].isOn)
             {
                 selectedCount++;
             }
         }
         // With one or no set ticked, nothing happens.
-        bool multipleSelected = selectedCount > 1;
-        if (multipleSelected)
+        if (selectedCount > 1)
         {
             for (int i = 0; i < multBets.Length; i++)
             {
@@ -1971,11 +1892,9 @@ public class thousandmainLogic : MonoBehaviour
             {
                 if (allTarget[i].Money > 0)
                 {
-                    bool isSceneThree = sceneNum == 3;
-                    if (isSceneThree)
+                    if (sceneNum == 3)
                     {
-                        bool interactable = BoxButton.interactable;
-                        if (interactable)
+                        if (BoxButton.interactable)
                         {
                             key = allTarget[i].nameInt;
                         }
@@ -1999,15 +1918,14 @@ public class thousandmainLogic : MonoBehaviour
                 }
             }
             int index = int.Parse(EventSystem.current.currentSelectedGameObject.name);
-            bool isSceneTwo = sceneNum == 2;
-            if (isSceneTwo)
+            if (sceneNum == 2)
             {
                 // Scene 2 keeps the paging control in step with the chosen set.
                 hkUP.j = index;
             }
             initials = alphaNames[index];
             setsBool[index] = true;
-            this.colorStore = index;
+            colorStore = index;
             toggleYes = false;
         }
     }
@@ -2132,13 +2050,11 @@ public class thousandmainLogic : MonoBehaviour
         List<string> list = new List<string>();
         foreach (KeyValuePair<string, int> item in betvalue)
         {
-            bool matches = item.Key[0].ToString() == first;
-            if (matches)
+            if (item.Key[0].ToString() == first)
             {
                 list.Add(item.Key);
                 Debug.Log(item.Key[1]);
-                bool useMultiplier = !fThree;
-                if (useMultiplier)
+                if (!fThree)
                 {
                     int row = int.Parse(item.Key[1].ToString());
                     rowInts[row] -= item.Value * multiplyInts[row];
@@ -2169,20 +2085,17 @@ public class thousandmainLogic : MonoBehaviour
         }
         // When the cleared series is on screen, the buttons are renamed to the last selected
         // series and set and reloaded.
-        bool showingSeries = allTarget[0].nameInt[0].ToString() == first;
-        if (showingSeries)
+        if (allTarget[0].nameInt[0].ToString() == first)
         {
             // This loop indexes setsBool with the series count, so setsBool needs at least as many
             // entries as seriesBool.
             for (int k = 0; k < seriesBool.Length; k++)
             {
-                bool seriesSelected = seriesBool[k];
-                if (seriesSelected)
+                if (seriesBool[k])
                 {
                     initialsSeries = k.ToString();
                 }
-                bool setSelected = setsBool[k];
-                if (setSelected)
+                if (setsBool[k])
                 {
                     initials = k.ToString();
                 }
@@ -2215,21 +2128,18 @@ public class thousandmainLogic : MonoBehaviour
                 }
             }
         }
-        bool isSceneOne = sceneNum == 1;
-        if (isSceneOne)
+        if (sceneNum == 1)
         {
             int emptyCount = 0;
             for (int m = 0; m < series.Length; m++)
             {
-                bool isMissing = !seriesBool[m];
-                if (isMissing)
+                if (!seriesBool[m])
                 {
                     emptyCount++;
                 }
                 // This check runs inside the loop, so it only fires on the pass where the tenth
                 // unselected series is counted.
-                bool allMissing = emptyCount == 10;
-                if (allMissing)
+                if (emptyCount == 10)
                 {
                     seriesBool[int.Parse(allTarget[0].nameInt[0].ToString())] = true;
                 }
@@ -2243,8 +2153,7 @@ public class thousandmainLogic : MonoBehaviour
         seriesYes = false;
         mainmoneyText.text = mainMoney.ToString();
         betText.text = betMoney.ToString();
-        bool isSceneThree = sceneNum == 3;
-        if (isSceneThree)
+        if (sceneNum == 3)
         {
             betDoubleText.text = (betMoney * 10).ToString();
         }
@@ -2272,8 +2181,7 @@ public class thousandmainLogic : MonoBehaviour
         foreach (KeyValuePair<string, int> item in betvalue)
         {
             Debug.Log(item.Key[0].ToString() + "  " + first);
-            bool matches = item.Key[isSceneTwo ? 0 : 1].ToString() == first;
-            if (matches)
+            if (item.Key[isSceneTwo ? 0 : 1].ToString() == first)
             {
                 // The raw stake is subtracted, not the weighted one. The row is zeroed further
                 // down anyway.
@@ -2287,20 +2195,17 @@ public class thousandmainLogic : MonoBehaviour
             betvalue.Remove(list[i]);
         }
         Debug.Log(allTarget[0].nameInt[0].ToString() + "  " + first);
-        bool showingSet = allTarget[0].nameInt[isSceneTwo ? 0 : 1].ToString() == first;
-        if (showingSet)
+        if (allTarget[0].nameInt[isSceneTwo ? 0 : 1].ToString() == first)
         {
             for (int j = 0; j < seriesBool.Length; j++)
             {
-                bool setSelected = setsBool[j];
-                if (setSelected)
+                if (setsBool[j])
                 {
                     initials = alphaNames[j];
-                    Debug.Log(this.initials);
+                    Debug.Log(initials);
                 }
             }
-            bool isSceneTwoOrThree = sceneNum == 3 || sceneNum == 2;
-            if (isSceneTwoOrThree)
+            if (sceneNum == 3 || sceneNum == 2)
             {
                 for (int k = 0; k < allTarget.Length; k++)
                 {
@@ -2370,8 +2275,7 @@ public class thousandmainLogic : MonoBehaviour
         rowInts[index] = 0;
         Debug.Log(first);
         rowTexts[index].text = "";
-        bool clearRange = sceneNum == 1;
-        if (clearRange)
+        if (sceneNum == 1)
         {
             rowRangeTwo[int.Parse(first)].text = "";
         }
@@ -2381,13 +2285,11 @@ public class thousandmainLogic : MonoBehaviour
         Debug.Log("???");
         betMoney = 0;
         // Scene 2 redraws only positive rows. Other scenes redraw every row, zeros included.
-        bool onlyPositive = sceneNum == 2;
-        if (onlyPositive)
+        if (sceneNum == 2)
         {
             for (int l = 0; l < rowInts.Length; l++)
             {
-                bool hasBet = rowInts[l] > 0;
-                if (hasBet)
+                if (rowInts[l] > 0)
                 {
                     rowTexts[l].text = rowInts[l].ToString();
                 }
@@ -2399,8 +2301,7 @@ public class thousandmainLogic : MonoBehaviour
             for (int l = 0; l < rowInts.Length; l++)
             {
                 rowTexts[l].text = rowInts[l].ToString();
-                bool showRange = sceneNum == 1;
-                if (showRange)
+                if (sceneNum == 1)
                 {
                     rowRangeTwo[l].text = (rowInts[l] * 2).ToString();
                 }
@@ -2412,20 +2313,17 @@ public class thousandmainLogic : MonoBehaviour
         int emptyCount = 0;
         mainmoneyText.text = mainMoney.ToString();
         betText.text = betMoney.ToString();
-        bool isSceneOne = sceneNum == 1;
-        if (isSceneOne)
+        if (sceneNum == 1)
         {
             for (int l = 0; l < sets.Length; l++)
             {
-                bool isMissing = !setsBool[l];
-                if (isMissing)
+                if (!setsBool[l])
                 {
                     emptyCount++;
                 }
                 // Checked inside the loop. When the tenth unselected set is reached, the buttons
                 // are blanked and set 0 is reselected so at least one set stays chosen.
-                bool allMissing = emptyCount == 10;
-                if (allMissing)
+                if (emptyCount == 10)
                 {
                     for (int m = 0; m < allTarget.Length; m++)
                     {
@@ -2443,14 +2341,12 @@ public class thousandmainLogic : MonoBehaviour
         {
             for (int l = 0; l < sets.Length; l++)
             {
-                bool isMissing = !setsBool[l];
-                if (isMissing)
+                if (!setsBool[l])
                 {
                     emptyCount++;
                 }
                 // Outside scene 1 the ticket is cleared once 20 sets are unselected.
-                bool allMissing = emptyCount == 20;
-                if (allMissing)
+                if (emptyCount == 20)
                 {
                     Debug.Log("affsf");
                     clearFunc();
@@ -2483,11 +2379,9 @@ public class thousandmainLogic : MonoBehaviour
         {
             if (allTarget[i].Money > 0)
             {
-                bool isSceneThree = sceneNum == 3;
-                if (isSceneThree)
+                if (sceneNum == 3)
                 {
-                    bool interactable = BoxButton.interactable;
-                    if (interactable)
+                    if (BoxButton.interactable)
                     {
                         key = allTarget[i].nameInt;
                     }
@@ -2511,16 +2405,14 @@ public class thousandmainLogic : MonoBehaviour
             }
         }
         int index = int.Parse(EventSystem.current.currentSelectedGameObject.name);
-        bool isSceneTwo = sceneNum == 2;
-        if (isSceneTwo)
+        if (sceneNum == 2)
         {
             hkUP.j = index;
         }
         initials = alphaNames[index];
         setsBool[index] = true;
-        this.colorStore = index;
-        bool isSceneTwoOrThree = sceneNum == 3 || sceneNum == 2;
-        if (isSceneTwoOrThree)
+        colorStore = index;
+        if (sceneNum == 3 || sceneNum == 2)
         {
             for (int i = 0; i < allTarget.Length; i++)
             {
@@ -2536,11 +2428,9 @@ public class thousandmainLogic : MonoBehaviour
                 }
                 // Scene 3 reads stored stakes back with the same "B" rule used when saving, so box
                 // and straight stakes reload separately.
-                bool isSceneThree = sceneNum == 3;
-                if (isSceneThree)
+                if (sceneNum == 3)
                 {
-                    bool interactable = BoxButton.interactable;
-                    if (interactable)
+                    if (BoxButton.interactable)
                     {
                         key = allTarget[i].nameInt;
                     }
@@ -2615,8 +2505,7 @@ public class thousandmainLogic : MonoBehaviour
         int missingCount = 0;
         for (int i = 0; i < series.Length; i++)
         {
-            bool isMissing = !series[i];
-            if (isMissing)
+            if (!series[i])
             {
                 missingCount++;
             }
@@ -2625,11 +2514,9 @@ public class thousandmainLogic : MonoBehaviour
         toggleYes = true;
         // It is skipped while seriesYes is raised, which happens when code changes the box, so
         // programmatic unticks keep the ticket.
-        bool canToggle = !seriesYes && missingCount < 10;
-        if (canToggle)
+        if (!seriesYes && missingCount < 10)
         {
-            bool isOn = allSeries.isOn;
-            if (isOn)
+            if (allSeries.isOn)
             {
                 for (int i = 0; i < series.Length; i++)
                 {
@@ -2683,18 +2570,15 @@ public class thousandmainLogic : MonoBehaviour
         int missingCount = 0;
         for (int i = 0; i < series.Length; i++)
         {
-            bool isMissing = !sets[i];
-            if (isMissing)
+            if (!sets[i])
             {
                 missingCount++;
             }
         }
         toggleYes = true;
-        bool canToggle = !seriesYes && missingCount < 10;
-        if (canToggle)
+        if (!seriesYes && missingCount < 10)
         {
-            bool isOn = allSets.isOn;
-            if (isOn)
+            if (allSets.isOn)
             {
                 for (int i = 0; i < sets.Length; i++)
                 {
@@ -2725,8 +2609,7 @@ public class thousandmainLogic : MonoBehaviour
                     multBets[i].money = 0;
                     multBets[i].tmpIn.text = "";
                 }
-                bool isSceneTwo = sceneNum == 2;
-                if (isSceneTwo)
+                if (sceneNum == 2)
                 {
                     Debug.Log("affsf");
                     clearFunc();
@@ -2755,8 +2638,7 @@ public class thousandmainLogic : MonoBehaviour
         // ticked.
         for (int i = 0; i < sets.Length; i++)
         {
-            bool notOn = !sets[i].isOn;
-            if (notOn)
+            if (!sets[i].isOn)
             {
                 setsBool[i] = false;
             }
@@ -2764,18 +2646,15 @@ public class thousandmainLogic : MonoBehaviour
         int missingCount = 0;
         for (int i = 0; i < 10; i++)
         {
-            bool isMissing = !sets[i];
-            if (isMissing)
+            if (!sets[i])
             {
                 missingCount++;
             }
         }
         toggleYes = true;
-        bool canToggle = !seriesYes && missingCount < 10;
-        if (canToggle)
+        if (!seriesYes && missingCount < 10)
         {
-            bool isOn = half.isOn;
-            if (isOn)
+            if (half.isOn)
             {
                 for (int i = 0; i < 10; i++)
                 {
@@ -2795,8 +2674,7 @@ public class thousandmainLogic : MonoBehaviour
                 }
                 // The buttons are blanked only when the displayed set (first code character) is
                 // in the first half.
-                bool firstHalfShown = alphaNames.IndexOf(allTarget[0].nameInt[0].ToString()) < 10;
-                if (firstHalfShown)
+                if (alphaNames.IndexOf(allTarget[0].nameInt[0].ToString()) < 10)
                 {
                     for (int i = 0; i < allTarget.Length; i++)
                     {
@@ -2810,8 +2688,7 @@ public class thousandmainLogic : MonoBehaviour
                 {
                     rowInts[i] = 0;
                     rowTexts[i].text = "";
-                    bool isSceneOne = sceneNum == 1;
-                    if (isSceneOne)
+                    if (sceneNum == 1)
                     {
                         rowRangeTwo[i].text = "";
                     }
@@ -2836,8 +2713,7 @@ public class thousandmainLogic : MonoBehaviour
     {
         for (int i = 0; i < sets.Length; i++)
         {
-            bool notOn = !sets[i].isOn;
-            if (notOn)
+            if (!sets[i].isOn)
             {
                 setsBool[i] = false;
             }
@@ -2845,18 +2721,15 @@ public class thousandmainLogic : MonoBehaviour
         int missingCount = 0;
         for (int i = 10; i < series.Length; i++)
         {
-            bool isMissing = !sets[i];
-            if (isMissing)
+            if (!sets[i])
             {
                 missingCount++;
             }
         }
         toggleYes = true;
-        bool canToggle = !seriesYes && missingCount < 10;
-        if (canToggle)
+        if (!seriesYes && missingCount < 10)
         {
-            bool isOn = secondHalf.isOn;
-            if (isOn)
+            if (secondHalf.isOn)
             {
                 for (int i = 10; i < sets.Length; i++)
                 {
@@ -2873,8 +2746,7 @@ public class thousandmainLogic : MonoBehaviour
                 {
                     setsIndiClear(i.ToString());
                 }
-                bool secondHalfShown = alphaNames.IndexOf(allTarget[0].nameInt[0].ToString()) >= 10;
-                if (secondHalfShown)
+                if (alphaNames.IndexOf(allTarget[0].nameInt[0].ToString()) >= 10)
                 {
                     for (int i = 0; i < allTarget.Length; i++)
                     {
@@ -2888,8 +2760,7 @@ public class thousandmainLogic : MonoBehaviour
                 {
                     rowInts[i] = 0;
                     rowTexts[i].text = "";
-                    bool isSceneOne = sceneNum == 1;
-                    if (isSceneOne)
+                    if (sceneNum == 1)
                     {
                         rowRangeTwo[i].text = "";
                     }
@@ -3013,8 +2884,7 @@ public class thousandmainLogic : MonoBehaviour
     /// </summary>
     public void clearFunc()
     {
-        bool isSceneOne = sceneNum == 1;
-        if (isSceneOne)
+        if (sceneNum == 1)
         {
             betvalue.Clear();
             // Raised so that untoggling series and sets here does not start the check handlers.
@@ -3035,8 +2905,7 @@ public class thousandmainLogic : MonoBehaviour
             {
                 rowInts[i] = 0;
                 rowTexts[i].text = "";
-                bool clearRange = sceneNum == 1;
-                if (clearRange)
+                if (sceneNum == 1)
                 {
                     rowRangeTwo[i].text = "";
                 }
@@ -3064,7 +2933,7 @@ public class thousandmainLogic : MonoBehaviour
                 // the set, and its swatch is hidden again.
                 seriesBool[int.Parse(allTarget[0].nameInt[0].ToString())] = true;
                 setsBool[int.Parse(allTarget[1].nameInt[1].ToString())] = true;
-                colorSets[int.Parse(allTarget[1].nameInt[1].ToString())].color = this.alphaCol;
+                colorSets[int.Parse(allTarget[1].nameInt[1].ToString())].color = alphaCol;
                 betDoubleText.text = (betMoney * 10).ToString();
                 // The payout text ends at 0 × multiplier. Only the last assignment stays.
                 betDoubleText.text = (betMoney * multiplier).ToString();
@@ -3072,13 +2941,10 @@ public class thousandmainLogic : MonoBehaviour
             else
             {
                 seriesBool[0] = true;
-                bool isSceneThree = sceneNum == 3;
-                if (isSceneThree)
+                if (sceneNum == 3)
                 {
                     // In scene 3, a set is reselected only when box or standard play is active.
-                    bool playsBox = !BoxButton.interactable ||
-                        !stanButton.interactable;
-                    if (playsBox)
+                    if (!BoxButton.interactable || !stanButton.interactable)
                     {
                         setsBool[alphaNames.IndexOf(allTarget[1].nameInt[0].ToString())] = true;
                     }
@@ -3089,19 +2955,17 @@ public class thousandmainLogic : MonoBehaviour
                     setsBool[alphaNames.IndexOf(allTarget[1].nameInt[0].ToString())] = true;
                 }
             }
-            bool isSceneTwo = this.sceneNum == 2;
-            if (isSceneTwo)
+            if (sceneNum == 2)
             {
-                bool isOn = this.familyTogg.isOn;
-                if (isOn)
+                if (familyTogg.isOn)
                 {
-                    this.familyTogg.isOn = false;
+                    familyTogg.isOn = false;
                 }
-                this.half.isOn = false;
-                this.secondHalf.isOn = false;
-                this.apimain.advancebet.outSelectNums.text = "";
+                half.isOn = false;
+                secondHalf.isOn = false;
+                apimain.advancebet.outSelectNums.text = "";
             }
-            this.apimain.advancebet.selectNums.text = "";
+            apimain.advancebet.selectNums.text = "";
         }
         else
         {
