@@ -45,9 +45,9 @@ public class printThousand : MonoBehaviour
     public newTabWebgl newtab;
     public RawImage imBar;
     Texture2D tex;
-    private rePrintTwelve reprintT;
+    private rePrintTwelve selectedRow;
     private string jk;
-    private string mainT;
+    private string lastTicketNum;
     public GameObject rePrintObj;
     public TextMeshProUGUI tmp;
     /// <summary>
@@ -112,25 +112,24 @@ public class printThousand : MonoBehaviour
 
         // The folder is listed again, so the list only holds the files that survived the deletes
         // above.
-        List<FileInfo> fil;
-        fil = new List<FileInfo>(8);
+        List<FileInfo> files = new List<FileInfo>(8);
         foreach (FileInfo fi in di.GetFiles("*.pdf").OrderBy(f => f.LastWriteTime))
         {
-            fil.Add(fi);
+            files.Add(fi);
         };
 
 
         index = 0;
         // Walks the listing backwards, so the newest file fills the first row.
-        for (int x = fil.Count - 1; x >= 0; x--)
+        for (int x = files.Count - 1; x >= 0; x--)
         {
             Debug.Log(x);
 
-            reprintObj[index].dataPath = fil[x].DirectoryName + Path.DirectorySeparatorChar + fil[x].Name;
+            reprintObj[index].dataPath = files[x].DirectoryName + Path.DirectorySeparatorChar + files[x].Name;
             
             // "rep" matches the "reprinted.pdf" suffix that ReprintButton adds, so a ticket that
             // was already reprinted cannot be reprinted again.
-            if ((fil[x].Name).Contains("rep") || (fil[x].Name).Contains("del"))
+            if (files[x].Name.Contains("rep") || files[x].Name.Contains("del"))
             {
                 reprintObj[index].button.interactable = false;
             }
@@ -141,8 +140,8 @@ public class printThousand : MonoBehaviour
             // Undoes the file name encoding for display. The last 4 characters (".pdf") are
             // dropped, "_" goes back to ":" and each "(" becomes a run of spaces.
             // "123(10_30_00(200(.pdf" shows as 123, 10:30:00 and 200 separated by spaces.
-            string c= fil[x].Name.Substring(0, fil[x].Name.Length - 4).Replace("_", ":").Replace("(", "                ");
-            reprintObj[index].textName.text = c;
+            string shown = files[x].Name.Substring(0, files[x].Name.Length - 4).Replace("_", ":").Replace("(", "                ");
+            reprintObj[index].textName.text = shown;
 
             index++;
 
@@ -167,9 +166,9 @@ public class printThousand : MonoBehaviour
     /// </summary>
     public void pathSelect()
     {
-        reprintT = EventSystem.current.currentSelectedGameObject.GetComponent<rePrintTwelve>();
-        CurrentDataPath = reprintT.dataPath;
-        fileName = reprintT.textName.text;
+        selectedRow = EventSystem.current.currentSelectedGameObject.GetComponent<rePrintTwelve>();
+        CurrentDataPath = selectedRow.dataPath;
+        fileName = selectedRow.textName.text;
     }
     /// <summary>
     /// Stamps a reprint time onto the selected ticket, saves it as a new file, deletes the original
@@ -183,9 +182,9 @@ public class printThousand : MonoBehaviour
         {
             // Strips the 4-character ".pdf" so the new name ends in "reprinted.pdf", which reprint
             // then treats as not reprintable.
-            string tmp = (CurrentDataPath).Substring(0, CurrentDataPath.Length - 4);
+            string withoutExtension = CurrentDataPath.Substring(0, CurrentDataPath.Length - 4);
             UnityEngine.Debug.Log("file found");
-            newFilePath = tmp + "reprinted.pdf";
+            newFilePath = withoutExtension + "reprinted.pdf";
             
             using (PdfReader reader = new PdfReader(CurrentDataPath))
             {
@@ -200,16 +199,16 @@ public class printThousand : MonoBehaviour
                     Debug.Log(pageSizeTop);
                     // Baseline is 60 points below the page top. On the 800-high receipt page that
                     // puts it at y = 740.
-                    float pageSizeTop1 = pageSizeTop - 12;
+                    float baseline = pageSizeTop - 12;
                     Font font;
-                    font = FontFactory.GetFont("Arial", 8, 1, BaseColor.Black);
+                    font = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
 
                     Paragraph pg = new Paragraph(String.Format("    Reprint Time : " + DateTime.Now.ToString()), font);
                  
                     PdfGState graphicState = new PdfGState();
             
                     over.SetGState(graphicState);
-                    ColumnText.ShowTextAligned(over, Element.ALIGN_LEFT, new Phrase(pg), 0, pageSizeTop1, 0);
+                    ColumnText.ShowTextAligned(over, Element.ALIGN_LEFT, new Phrase(pg), 0, baseline, 0);
                     // Closing the stamper writes the new file. It must finish before the original
                     // is deleted below.
                     stamper.Close();
@@ -311,7 +310,6 @@ public class printThousand : MonoBehaviour
             }
 
 
-            timeChange = time;
             // Colons are not allowed in Windows file names. reprint turns "_" back into ":" for
             // display.
             timeChange = time.Replace(":", "_");
@@ -347,66 +345,63 @@ public class printThousand : MonoBehaviour
 
 
 
-                string tickN;
 
 
                 Paragraph p;
 
-                Font f = FontFactory.GetFont("Arial", 12, 1, BaseColor.Black);
+                Font f = FontFactory.GetFont("Arial", 12, Font.BOLD, BaseColor.Black);
                 p = new Paragraph(String.Format("                        " + loginID.logedId), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 // The time is printed in 12-hour form without AM/PM, for example 14:05 prints as
                 // 2:05.
                 DateTime myDate = DateTime.Parse(time);
                 p = new Paragraph(String.Format(myDate.ToString("h:mm")), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
 
                 doc.Add(p);
                 if (wheelrotation.TmainLogic.sceneNum == 3)
                 {
-                    tickN = tickNum;
-                    p = new Paragraph(String.Format("Ticket Number  : 15R" + tickN), f);
-                    p.Alignment = 0;
+                    p = new Paragraph(String.Format("Ticket Number  : 15R" + tickNum), f);
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
                 else
                 {
-                    tickN = tickNum;
-                    p = new Paragraph(String.Format("Ticket Number  : 15R" + tickN), f);
-                    p.Alignment = 0;
+                    p = new Paragraph(String.Format("Ticket Number  : 15R" + tickNum), f);
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
 
                 p = new Paragraph(String.Format("DOP  : " + re), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
                 p = new Paragraph(String.Format("Retailer ID  : " + loginID.logedId + "     10K"), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
 
                 p = new Paragraph(String.Format("   "), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
 
-                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
+                Font ff = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
 
                 p = new Paragraph(String.Format("Num Qty    Num Qty   Num Qty   Num Qty"), ff);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
 
                 p = new Paragraph(String.Format("                             "), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 int output = 0;
 
 
-                Font smallfont = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
+                Font smallfont = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
 
 
 
@@ -417,10 +412,10 @@ public class printThousand : MonoBehaviour
                 if (wheelrotation.TmainLogic.sceneNum == 1)
                 {
 
-                    foreach (KeyValuePair<string, int> me in wheelrotation.TmainLogic.betvalue)
+                    foreach (KeyValuePair<string, int> bet in wheelrotation.TmainLogic.betvalue)
                     {
                         output += 1;
-                        columns = "" + me.Key + "  " + me.Value;
+                        columns = "" + bet.Key + "  " + bet.Value;
 
 
                         table.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(columns, smallfont)));
@@ -429,7 +424,7 @@ public class printThousand : MonoBehaviour
                     // iTextSharp leaves out a table row that has fewer cells than columns. Three
                     // blank cells are enough to complete a partial last row of 4 columns. The same
                     // padding also keeps the table from being empty when the mode adds no bets.
-                    for (int i = 0; i < (3); i++)
+                    for (int i = 0; i < 3; i++)
                     {
                         table.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("   ", smallfont)));
                     }
@@ -437,7 +432,7 @@ public class printThousand : MonoBehaviour
                 else
                 {
 
-                    for (int i = 0; i < (3); i++)
+                    for (int i = 0; i < 3; i++)
                     {
                         table.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("   ", smallfont)));
                     }
@@ -446,7 +441,7 @@ public class printThousand : MonoBehaviour
                 p1.IndentationLeft = 0;
                 table.HorizontalAlignment = Element.ALIGN_LEFT;
                 p1.Add(table);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
 
 
@@ -458,26 +453,26 @@ public class printThousand : MonoBehaviour
                     // Hockey shows a quantity of betMoney / multiplier next to the raw points. The
                     // other modes show betMoney * 2, the same value used in the file name.
                     p = new Paragraph(String.Format("Qty  : " + wheelrotation.TmainLogic.betMoney / wheelrotation.TmainLogic.multiplier + "          Points  : " + wheelrotation.TmainLogic.betMoney), f);
-                    p.Alignment = 0;
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
 
                 else
                 {
                     p = new Paragraph(String.Format("Points  : " + wheelrotation.TmainLogic.betMoney * 2), f);
-                    p.Alignment = 0;
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
                
                 p = new Paragraph(String.Format("                                    "), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
                 p = new Paragraph(String.Format("                                    "), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 p = new Paragraph(String.Format("                                    "), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 // The barcode is drawn through the writer's direct content and then placed inline
@@ -502,11 +497,11 @@ public class printThousand : MonoBehaviour
                 code128Image.ScaleToFit(code128Image.Width * 1.4f, code128Image.Height * 1.4f);
                 p = new Paragraph("       ");
                 p.Add(new Chunk(code128Image, 0, 0));
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 p = new Paragraph(String.Format("FOR AMUSEMENT PURPOSE ONLY."), f);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
 
@@ -525,7 +520,6 @@ public class printThousand : MonoBehaviour
             }
 
 
-            timeChange = time;
             timeChange = time.Replace(":", "_");
 
             if (wheelrotation.TmainLogic.sceneNum == 3)
@@ -556,61 +550,58 @@ public class printThousand : MonoBehaviour
 
 
 
-                string tickN;
 
 
                 Paragraph p1;
 
-                Font f = FontFactory.GetFont("Arial", 8, 1, BaseColor.Black);
+                Font f = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
                 p1 = new Paragraph(String.Format("                        " + loginID.logedId), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
                 p1 = new Paragraph(String.Format("   " + DateTime.Parse(time).ToString("h:mm")), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
 
                 doc.Add(p1);
                 if (wheelrotation.TmainLogic.sceneNum == 3)
                 {
-                    tickN = tickNum;
-                    p1 = new Paragraph(String.Format("   Ticket Number  : 15R" + tickN), f);
-                    p1.Alignment = 0;
+                    p1 = new Paragraph(String.Format("   Ticket Number  : 15R" + tickNum), f);
+                    p1.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p1);
                 }
                 else
                 {
-                    tickN = tickNum;
-                    p1 = new Paragraph(String.Format("   Ticket Number  : 15R" + tickN), f);
-                    p1.Alignment = 0;
+                    p1 = new Paragraph(String.Format("   Ticket Number  : 15R" + tickNum), f);
+                    p1.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p1);
                 }
 
                 p1 = new Paragraph(String.Format("   DOP    :   " + re), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
                 p1 = new Paragraph(String.Format("   Retailer ID  : " + loginID.logedId + "     10K"), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
 
 
                 p1 = new Paragraph(String.Format("   "), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
 
 
                 p1 = new Paragraph(String.Format("   Num   Qty    Num   Qty    Num   Qty"), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
 
 
                 p1 = new Paragraph(String.Format("                             "), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
 
                 int output = 0;
 
 
-                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
-                Font smallfont = FontFactory.GetFont("Arial", 7, 1, BaseColor.Black);
+                Font ff = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
+                Font smallfont = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.Black);
 
                 // With 3 columns, two blank cells complete any partial last row.
                 PdfPTable table = new PdfPTable(3);
@@ -620,16 +611,16 @@ public class printThousand : MonoBehaviour
                 if (wheelrotation.TmainLogic.sceneNum == 1)
                 {
 
-                    foreach (KeyValuePair<string, int> me in wheelrotation.TmainLogic.betvalue)
+                    foreach (KeyValuePair<string, int> bet in wheelrotation.TmainLogic.betvalue)
                     {
                         output += 1;
-                        columns = "" + me.Key + "      " + me.Value;
+                        columns = "" + bet.Key + "      " + bet.Value;
 
 
                         table.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(columns, smallfont)));
 
                     }
-                    for (int i = 0; i < (2); i++)
+                    for (int i = 0; i < 2; i++)
                     {
                         table.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("   ", smallfont)));
                     }
@@ -637,7 +628,7 @@ public class printThousand : MonoBehaviour
                 else
                 {
 
-                    for (int i = 0; i < (2); i++)
+                    for (int i = 0; i < 2; i++)
                     {
                         table.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("   ", smallfont)));
                     }
@@ -647,7 +638,7 @@ public class printThousand : MonoBehaviour
                 p.IndentationLeft = 7;
                 table.HorizontalAlignment = Element.ALIGN_LEFT;
                 p.Add(table);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
 
@@ -657,22 +648,22 @@ public class printThousand : MonoBehaviour
                 if (wheelrotation.TmainLogic.sceneNum == 3)
                 {
                     p1 = new Paragraph(String.Format("   Qty  : " + wheelrotation.TmainLogic.betMoney / wheelrotation.TmainLogic.multiplier + "          Points  : " + wheelrotation.TmainLogic.betMoney), f);
-                    p1.Alignment = 0;
+                    p1.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p1);
                 }
 
                 else
                 {
                     p1 = new Paragraph(String.Format("   Points  : " + wheelrotation.TmainLogic.betMoney * 2), f);
-                    p1.Alignment = 0;
+                    p1.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p1);
                 }
                 p1 = new Paragraph(String.Format("                                    "), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
 
                 p1 = new Paragraph(String.Format("                                    "), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
 
 
@@ -696,10 +687,10 @@ public class printThousand : MonoBehaviour
 
                 p1.Add(new Chunk(code128Image, 0, 0));
 
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
                 p1 = new Paragraph(String.Format("   FOR AMUSEMENT PURPOSE ONLY."), f);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
                 doc.Close();
 
@@ -720,10 +711,8 @@ public void generateTextFile(string tickNum, string time, string re)
     {
         if (wheelrotation.seventyFiveMM.isOn)
         {
-            string tickN;
             string timeChange;
 
-            timeChange = time;
             timeChange = time.Replace(":", "_");
 
             if (wheelrotation.TmainLogic.sceneNum == 3)
@@ -738,8 +727,8 @@ public void generateTextFile(string tickNum, string time, string re)
             {
                 path = Application.dataPath + "/printHistory/future/" + tickNum + "(" + timeChange + "(" + (wheelrotation.TmainLogic.betMoney * 2) + "(" + ".pdf";
             }
-            // mainT is only assigned in this class.
-            mainT = tickNum;
+            // lastTicketNum is only assigned in this class.
+            lastTicketNum = tickNum;
 
 
             string ticketString = "";
@@ -759,44 +748,42 @@ public void generateTextFile(string tickNum, string time, string re)
                 Paragraph p;
 
 
-                font = FontFactory.GetFont("Arial", 12, 1, BaseColor.Black);
+                font = FontFactory.GetFont("Arial", 12, Font.BOLD, BaseColor.Black);
                 p = new Paragraph(String.Format("                        " + loginID.logedId), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
                 p = new Paragraph(String.Format(DateTime.Parse(time).ToString("h:mm")), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
 
 
                 doc.Add(p);
                 if (wheelrotation.TmainLogic.sceneNum == 3)
                 {
-                    tickN = tickNum;
-                    p = new Paragraph(String.Format("Ticket Number  : 15P" + tickN), font);
-                    p.Alignment = 0;
+                    p = new Paragraph(String.Format("Ticket Number  : 15P" + tickNum), font);
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
                 else
                 {
-                    tickN = tickNum;
-                    p = new Paragraph(String.Format("Ticket Number  : 15P" + tickN), font);
-                    p.Alignment = 0;
+                    p = new Paragraph(String.Format("Ticket Number  : 15P" + tickNum), font);
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
 
                 p = new Paragraph(String.Format("DOP    :   " + re), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
                 p = new Paragraph(String.Format("Retailer ID  : " + loginID.logedId + "     PB"), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
 
                 p = new Paragraph(String.Format("                             "), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
-                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
-                Font smallfont = FontFactory.GetFont("Arial", 7, 1, BaseColor.Black);
+                Font ff = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
+                Font smallfont = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.Black);
 
                 PdfPTable table = new PdfPTable(3);
                 table.WidthPercentage = 65;
@@ -829,11 +816,11 @@ public void generateTextFile(string tickNum, string time, string re)
                             if (wheelrotation.fields[i].moneyField.text.Length > 0)
                             {
                                 p = new Paragraph(String.Format(ticketString), font);
-                                p.Alignment = 0;
+                                p.Alignment = Element.ALIGN_LEFT;
                                 doc.Add(p);
                                 ticketString = "";
                                 p = new Paragraph(String.Format("----------------------------------------"), font);
-                                p.Alignment = 0;
+                                p.Alignment = Element.ALIGN_LEFT;
                                 doc.Add(p);
 
                             }
@@ -850,7 +837,7 @@ public void generateTextFile(string tickNum, string time, string re)
                 p1.IndentationLeft = 7;
                 table.HorizontalAlignment = Element.ALIGN_LEFT;
                 p1.Add(table);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
 
 
@@ -862,20 +849,20 @@ public void generateTextFile(string tickNum, string time, string re)
                     // Hockey points are printed as the raw betMoney, matching the amount in the
                     // file name.
                     p = new Paragraph(String.Format("Points  : " + wheelrotation.TmainLogic.betMoney), font);
-                    p.Alignment = 0;
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
 
                 p = new Paragraph(String.Format("                                    "), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 p = new Paragraph(String.Format("                                    "), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 p = new Paragraph(String.Format("                                    "), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 PdfContentByte cb = writer.DirectContent;
@@ -898,10 +885,10 @@ public void generateTextFile(string tickNum, string time, string re)
 
                 p.Add(new Chunk(code128Image, 0, 0));
 
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
                 p = new Paragraph(String.Format("FOR AMUSEMENT PURPOSE ONLY."), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 doc.Close();
@@ -914,10 +901,8 @@ public void generateTextFile(string tickNum, string time, string re)
         }
         else
         {
-            string tickN;
             string timeChange;
 
-            timeChange = time;
             timeChange = time.Replace(":", "_");
 
             if (wheelrotation.TmainLogic.sceneNum == 3)
@@ -932,7 +917,7 @@ public void generateTextFile(string tickNum, string time, string re)
             {
                 path = Application.dataPath + "/printHistory/future/" + tickNum + "(" + timeChange + "(" + (wheelrotation.TmainLogic.betMoney * 2) + "(" + ".pdf";
             }
-            mainT = tickNum;
+            lastTicketNum = tickNum;
 
 
             string ticketString = "";
@@ -954,44 +939,42 @@ public void generateTextFile(string tickNum, string time, string re)
                 Paragraph p;
 
 
-                font = FontFactory.GetFont("Arial", 8, 1, BaseColor.Black);
+                font = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
                 p = new Paragraph(String.Format("                        " + loginID.logedId), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
                 p = new Paragraph(String.Format("   " + DateTime.Parse(time).ToString("h:mm")), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
 
 
                 doc.Add(p);
                 if (wheelrotation.TmainLogic.sceneNum == 3)
                 {
-                    tickN = tickNum;
-                    p = new Paragraph(String.Format("   Ticket Number  : 15P" + tickN), font);
-                    p.Alignment = 0;
+                    p = new Paragraph(String.Format("   Ticket Number  : 15P" + tickNum), font);
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
                 else
                 {
-                    tickN = tickNum;
-                    p = new Paragraph(String.Format("   Ticket Number  : 15P" + tickN), font);
-                    p.Alignment = 0;
+                    p = new Paragraph(String.Format("   Ticket Number  : 15P" + tickNum), font);
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
 
                 p = new Paragraph(String.Format("   DOP    :   " + re), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
                 p = new Paragraph(String.Format("   Retailer ID  : " + loginID.logedId + "     PB"), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
 
                 p = new Paragraph(String.Format("                             "), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
-                Font ff = FontFactory.GetFont("Arial", 9, 1, BaseColor.Black);
-                Font smallfont = FontFactory.GetFont("Arial", 7, 1, BaseColor.Black);
+                Font ff = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
+                Font smallfont = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.Black);
 
                 PdfPTable table = new PdfPTable(3);
                 table.WidthPercentage = 65;
@@ -1018,11 +1001,11 @@ public void generateTextFile(string tickNum, string time, string re)
                             if (wheelrotation.fields[i].moneyField.text.Length > 0)
                             {
                                 p = new Paragraph(String.Format(ticketString), font);
-                                p.Alignment = 0;
+                                p.Alignment = Element.ALIGN_LEFT;
                                 doc.Add(p);
                                 ticketString = "";
                                 p = new Paragraph(String.Format("------------------------------------------------"), font);
-                                p.Alignment = 0;
+                                p.Alignment = Element.ALIGN_LEFT;
                                 doc.Add(p);
 
                             }
@@ -1037,7 +1020,7 @@ public void generateTextFile(string tickNum, string time, string re)
                 p1.IndentationLeft = 7;
                 table.HorizontalAlignment = Element.ALIGN_LEFT;
                 p1.Add(table);
-                p1.Alignment = 0;
+                p1.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p1);
 
 
@@ -1047,16 +1030,16 @@ public void generateTextFile(string tickNum, string time, string re)
                 if (wheelrotation.TmainLogic.sceneNum == 3)
                 {
                     p = new Paragraph(String.Format("Points  : " + wheelrotation.TmainLogic.betMoney), font);
-                    p.Alignment = 0;
+                    p.Alignment = Element.ALIGN_LEFT;
                     doc.Add(p);
                 }
 
                 p = new Paragraph(String.Format("                                    "), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 p = new Paragraph(String.Format("                                    "), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 PdfContentByte cb = writer.DirectContent;
@@ -1078,10 +1061,10 @@ public void generateTextFile(string tickNum, string time, string re)
 
                 p.Add(new Chunk(code128Image, 0, 0));
 
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
                 p = new Paragraph(String.Format("   FOR AMUSEMENT PURPOSE ONLY."), font);
-                p.Alignment = 0;
+                p.Alignment = Element.ALIGN_LEFT;
                 doc.Add(p);
 
                 doc.Close();
