@@ -80,16 +80,14 @@ public class pattaIndiField : MonoBehaviour
                 // digits.
                 if ((fromSort[t].Contains("-") == true) && fromSort[t].Length == 5)
                 {
-                    string[] hj = fromSort[t].Split("-");
-                    if (int.Parse(hj[0]) > int.Parse(hj[1]))
+                    string[] ends = fromSort[t].Split("-");
+                    if (int.Parse(ends[0]) > int.Parse(ends[1]))
                     {
-                        List<string> daf = new List<string>(hj);
-                        daf.Remove(hj[1]);
-                        fromSort[t] = daf[0] + "-";
+                        fromSort[t] = ends[0] + "-";
                     }
                     else
                     {
-                        for (int z = int.Parse(hj[0]); z <= int.Parse(hj[1]); z++)
+                        for (int z = int.Parse(ends[0]); z <= int.Parse(ends[1]); z++)
                         {
                             if (z > 9)
                             {
@@ -153,10 +151,10 @@ public class pattaIndiField : MonoBehaviour
                     {
                         if ((fromSort[g].Contains("-") == true) && fromSort[g].Length == 5)
                         {
-                            string[] hj = fromSort[g].Split("-");
+                            string[] ends = fromSort[g].Split("-");
                             // The checks are strict, so a duplicate that sits on a range's first
                             // or last value keeps that range in the text.
-                            if (int.Parse(allValuesSend[c]) < int.Parse(hj[1]) && int.Parse(allValuesSend[c]) > int.Parse(hj[0]))
+                            if (int.Parse(allValuesSend[c]) < int.Parse(ends[1]) && int.Parse(allValuesSend[c]) > int.Parse(ends[0]))
                             {
                                 fromSort.RemoveAt(g);
                                 g--;
@@ -245,16 +243,14 @@ public class pattaIndiField : MonoBehaviour
             {
                 if ((fromSort[t].Contains("-") == true) && fromSort[t].Length == 5)
                 {
-                    string[] hj = fromSort[t].Split("-");
-                    if (int.Parse(hj[0]) > int.Parse(hj[1]))
+                    string[] ends = fromSort[t].Split("-");
+                    if (int.Parse(ends[0]) > int.Parse(ends[1]))
                     {
-                        List<string> daf = new List<string>(hj);
-                        daf.Remove(hj[1]);
-                        fromSort[t] = daf[0] + "-";
+                        fromSort[t] = ends[0] + "-";
                     }
                     else
                     {
-                        for (int z = int.Parse(hj[0]); z <= int.Parse(hj[1]); z++)
+                        for (int z = int.Parse(ends[0]); z <= int.Parse(ends[1]); z++)
                         {
                             if (z > 9)
                             {
@@ -340,7 +336,7 @@ public class pattaIndiField : MonoBehaviour
                 {
                     string textfield = "";
                     string numsfield = "";
-                    int helo = 0;
+                    int pairs = 0;
                     // If the row above is unticked, this row starts a group reaching back to the
                     // previous grouped row. Those rows are locked, and each row's digit count is
                     // repeated fromNums times.
@@ -373,14 +369,14 @@ public class pattaIndiField : MonoBehaviour
                         {
                             for(int k = j+1; k < allinOne.Count; k++)
                             {
-                                helo += (allinOne[j] * allinOne[k]);
+                                pairs += (allinOne[j] * allinOne[k]);
                                 Debug.Log(j.ToString() + "*" + k.ToString() + "="+ (allinOne[j] * allinOne[k]).ToString());
                             }
                         }
 
                         if (string.IsNullOrWhiteSpace(moneyField.text) == false)
                         {
-                            monText.text = (int.Parse(moneyField.text) * helo).ToString();
+                            monText.text = (int.Parse(moneyField.text) * pairs).ToString();
                         }
                         else
                         {
@@ -400,14 +396,14 @@ public class pattaIndiField : MonoBehaviour
                         }
                         // Pairs among n values times the digit count squared; e.g. 4 values and 2
                         // digits give 6*4 = 24.
-                        helo = ((allValuesSend.Count) * (allValuesSend.Count - 1)) / 2;
-                        helo *= (monNums * monNums);
+                        pairs = ((allValuesSend.Count) * (allValuesSend.Count - 1)) / 2;
+                        pairs *= (monNums * monNums);
                         fromfield.interactable = false;
                         numbers.interactable = false;
                         tick.interactable = false;
                         if (string.IsNullOrWhiteSpace(moneyField.text) == false)
                         {
-                            monText.text = (int.Parse(moneyField.text) * helo).ToString();
+                            monText.text = (int.Parse(moneyField.text) * pairs).ToString();
                         }
                         else
                         {
@@ -494,62 +490,59 @@ public class pattaIndiField : MonoBehaviour
     {
         keyPb.betrow = keyboard;
         
-        if (true)
+        int singleValueRows=0;
+        string fromString= "";
+        string numsString="";
+        bool isAvailable = false;
+        int lastField=0;
+        for (int i = 0; i < thousandml.apimain.fields.Length; i++)
         {
-            int firstRowZero=0;
-            string hackString= "";
-            string numsString="";
-            bool isAvailable = false;
-            int lastField=0;
-            for (int i = 0; i < thousandml.apimain.fields.Length; i++)
+            if (thousandml.apimain.fields[i].fromfield.text.Length==2 && thousandml.apimain.fields[i].fromfield.IsInteractable()==true)
             {
-                if (thousandml.apimain.fields[i].fromfield.text.Length==2 && thousandml.apimain.fields[i].fromfield.IsInteractable()==true)
-                {
-                    firstRowZero++;
-                    lastField = i;
-                }
-                else if(thousandml.apimain.fields[i].fromfield.text.Length>2 && thousandml.apimain.fields[i].fromfield.IsInteractable() == true)
-                {
-                    lastField = i;
-                    isAvailable = true;
-                }
+                singleValueRows++;
+                lastField = i;
             }
-            Debug.Log(row.ToString()+ " " + lastField.ToString());
-            // A row that holds one value or less cannot be ticked while an editable row with a
-            // value comes after it.
-            if (thousandml.apimain.fields[row].fromfield.text.Length <= 2 && row < lastField)
+            else if(thousandml.apimain.fields[i].fromfield.text.Length>2 && thousandml.apimain.fields[i].fromfield.IsInteractable() == true)
             {
-                Debug.Log("asdasda");
-                tick.isOn = false;
-                return;
-
+                lastField = i;
+                isAvailable = true;
             }
-            // A tick is refused when the only editable value on the screen is a single two-digit
-            // entry.
-            if (firstRowZero == 1 && isAvailable == false)
-            {
-                Debug.Log("djh");
-                tick.isOn = false;
-            }
-            else
-            {
-                for (int i = row; i >= 0; i--)
-                {
-                    if (thousandml.apimain.fields[i].fromfield.text.Length > 0)
-                    {
-                        if (thousandml.apimain.fields[i].tick.interactable == false)
-                        {
-                            break;
-                        }
-                        hackString += thousandml.apimain.fields[i].fromfield.text;
-                        numsString += thousandml.apimain.fields[i].numbers.text;
-                    }
-                }
-            }
-
-            
+        }
+        Debug.Log(row.ToString()+ " " + lastField.ToString());
+        // A row that holds one value or less cannot be ticked while an editable row with a
+        // value comes after it.
+        if (thousandml.apimain.fields[row].fromfield.text.Length <= 2 && row < lastField)
+        {
+            Debug.Log("asdasda");
+            tick.isOn = false;
+            return;
 
         }
+        // A tick is refused when the only editable value on the screen is a single two-digit
+        // entry.
+        if (singleValueRows == 1 && isAvailable == false)
+        {
+            Debug.Log("djh");
+            tick.isOn = false;
+        }
+        else
+        {
+            for (int i = row; i >= 0; i--)
+            {
+                if (thousandml.apimain.fields[i].fromfield.text.Length > 0)
+                {
+                    if (thousandml.apimain.fields[i].tick.interactable == false)
+                    {
+                        break;
+                    }
+                    fromString += thousandml.apimain.fields[i].fromfield.text;
+                    numsString += thousandml.apimain.fields[i].numbers.text;
+                }
+            }
+        }
+
+        
+
 
         if (tick.isOn == false)
         {
@@ -694,13 +687,13 @@ public class pattaIndiField : MonoBehaviour
             }
             if (i != row && thousandml.apimain.fields[i].allValuesSend.Count > 0)
             {
-                List<string> dhs = thousandml.apimain.fields[i].numbers.text.Split(" ").ToList();
-                for (int z = 0; z < dhs.Count; z++)
+                List<string> digits = thousandml.apimain.fields[i].numbers.text.Split(" ").ToList();
+                for (int z = 0; z < digits.Count; z++)
                 {
                     for (int zt = 0; zt < thousandml.apimain.fields[i].allValuesSend.Count; zt++)
                     {
-                        string she = thousandml.apimain.fields[i].allValuesSend[zt] + dhs[z];
-                        thousandml.apimain.pbNums.Add(she);
+                        string code = thousandml.apimain.fields[i].allValuesSend[zt] + digits[z];
+                        thousandml.apimain.pbNums.Add(code);
                     }
                 }
             }
@@ -715,10 +708,10 @@ public class pattaIndiField : MonoBehaviour
             {
                 for (int z = 0; z < allValuesSend.Count; z++)
                 {
-                    string helo = allValuesSend[z] + nums[i];
-                    if (thousandml.apimain.pbNums.Contains(helo) == false)
+                    string code = allValuesSend[z] + nums[i];
+                    if (thousandml.apimain.pbNums.Contains(code) == false)
                     {
-                        thousandml.apimain.pbNums.Add(helo);
+                        thousandml.apimain.pbNums.Add(code);
                     }
                     else
                     {
@@ -766,7 +759,7 @@ public class pattaIndiField : MonoBehaviour
     /// Spaces the digits as numberGaps does, but only sets nums through otherCheckFor and writes
     /// nothing back to the field.
     /// </summary>
-    public void otherSplit(string hj)
+    public void otherSplit(string digits)
     {
         if (!isUpdatingText) // Prevent infinite loop
         {
@@ -776,7 +769,7 @@ public class pattaIndiField : MonoBehaviour
             keyPb.betrow = keyboard;
             isUpdatingText = true;
             // Remove existing spaces from the input
-            string input = hj.Replace(" ", "");
+            string input = digits.Replace(" ", "");
 
             // Split the input string into its individual characters and rejoin them with spaces
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
