@@ -177,7 +177,6 @@ public class resultsIndiApk : MonoBehaviour
     }
     IEnumerator resultsFunc()
     {
-        resultApiTwo resultres = new resultApiTwo();
         using UnityWebRequest www = UnityWebRequest.Get("https://api.lottery-history.example/history-api?date=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(loginID.url + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         yield return www.SendWebRequest();
@@ -189,7 +188,7 @@ public class resultsIndiApk : MonoBehaviour
         }
         else
         {
-            resultres = JsonUtility.FromJson<resultApiTwo>(www.downloadHandler.text);
+            resultApiTwo answer = JsonUtility.FromJson<resultApiTwo>(www.downloadHandler.text);
             for (int i = 0; i < resultsText.Length; i++)
             {
                 resultsText[i].text = "";
@@ -203,14 +202,14 @@ public class resultsIndiApk : MonoBehaviour
             results.Clear();
             resultsData.Clear();
 
-            for (int i = 0; i < resultres.data.Length; i++)
+            for (int i = 0; i < answer.data.Length; i++)
             {
-                string[] strarr = resultres.data[i].numbers.Split(',');
+                string[] strarr = answer.data[i].numbers.Split(',');
                 for (int j = 0; j < strarr.Length; j++)
                 {
                     resultstr = resultstr + strarr[j] + ",";
                 }
-                DateTime times = DateTime.Parse(resultres.data[i].release);
+                DateTime times = DateTime.Parse(answer.data[i].release);
                 times = times.ToUniversalTime();
                 string resultdate = times.ToString("hh:mm tt");
 
@@ -224,7 +223,7 @@ public class resultsIndiApk : MonoBehaviour
             {
                 yield break;
             }
-            string[] resultsarr = resultsData[timevals[0]].Split(char.Parse(","));
+            string[] resultsarr = resultsData[timevals[0]].Split(',');
             for (int i = 0; i < resultsarr.Length; i++)
             {
                 if (!string.IsNullOrWhiteSpace(resultsarr[i]))
@@ -234,31 +233,22 @@ public class resultsIndiApk : MonoBehaviour
             }
 
             results.Sort();
-            int resultCounter = 0;
             if (apimain.TmainLogic.sceneNum == 1)
             {
                 foreach (string resultInd in results)
                 {
-                    resultCounter++;
-                    char tempOne = resultInd[0];
-                    char tempTwo = resultInd[1];
-                    string ab = tempOne.ToString() + tempTwo.ToString();
-                    resultsText[int.Parse(ab)].text += resultInd;
+                    resultsText[int.Parse(resultInd.Substring(0, 2))].text += resultInd;
                 }
             }
             else
             {
                 foreach (string resultInd in results)
                 {
-                    resultCounter++;
-                    char tempOne = resultInd[0];
-                    char tempTwo = resultInd[1];
-                    string ab = tempOne.ToString() + tempTwo.ToString();
-                    resultsText[int.Parse(ab)].text += resultInd.Substring(0, 3);
+                    resultsText[int.Parse(resultInd.Substring(0, 2))].text += resultInd.Substring(0, 3);
                 }
             }
-            timeSelectText.text = DateTime.Parse(resultres.data[0].release).ToUniversalTime().ToString("hh:mm tt");
-            currentTime.text = DateTime.Parse(resultres.data[0].release).ToUniversalTime().ToString("hh:mm tt");
+            timeSelectText.text = DateTime.Parse(answer.data[0].release).ToUniversalTime().ToString("hh:mm tt");
+            currentTime.text = DateTime.Parse(answer.data[0].release).ToUniversalTime().ToString("hh:mm tt");
         }
     }
     public void timeChange()
@@ -268,7 +258,7 @@ public class resultsIndiApk : MonoBehaviour
             resultsText[i].text = "";
         }
         results.Clear();
-        string[] resultsarr = resultsData[timeSelectText.text].Split(char.Parse(","));
+        string[] resultsarr = resultsData[timeSelectText.text].Split(',');
         for (int i = 0; i < resultsarr.Length; i++)
         {
             if (!string.IsNullOrWhiteSpace(resultsarr[i]))
@@ -278,27 +268,18 @@ public class resultsIndiApk : MonoBehaviour
         }
 
         results.Sort();
-        int resultCounter = 0;
         if (apimain.TmainLogic.sceneNum == 1)
         {
             foreach (string resultInd in results)
             {
-                resultCounter++;
-                char tempOne = resultInd[0];
-                char tempTwo = resultInd[1];
-                string ab = tempOne.ToString() + tempTwo.ToString();
-                resultsText[int.Parse(ab)].text += resultInd;
+                resultsText[int.Parse(resultInd.Substring(0, 2))].text += resultInd;
             }
         }
         else
         {
             foreach (string resultInd in results)
             {
-                resultCounter++;
-                char tempOne = resultInd[0];
-                char tempTwo = resultInd[1];
-                string ab = tempOne.ToString() + tempTwo.ToString();
-                resultsText[int.Parse(ab)].text += resultInd.Substring(0, 3);
+                resultsText[int.Parse(resultInd.Substring(0, 2))].text += resultInd.Substring(0, 3);
             }
         }
     }
@@ -315,12 +296,12 @@ public class resultsIndiApk : MonoBehaviour
         results.Clear();
         // Get the name of the object that is currently selected
         int currentSelectedGameObject = int.Parse(EventSystem.current.currentSelectedGameObject.name);
-        string[] resultsarr = resultsData["result" + currentSelectedGameObject].Split(char.Parse("("));
+        string[] resultsarr = resultsData["result" + currentSelectedGameObject].Split('(');
         int number = 0;
         Debug.Log(resultsData["result" + currentSelectedGameObject]);
         for (int i = 1; i < resultsarr.Length; i++)
         {
-            string[] datas = resultsarr[i].Split(char.Parse(","));
+            string[] datas = resultsarr[i].Split(',');
 
             indiResultsSep indiapk = Instantiate(indiObj, indiParent).GetComponent<indiResultsSep>();
 
