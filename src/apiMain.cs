@@ -60,9 +60,9 @@ public class apiMain : MonoBehaviour
         }
         else
         {
-            pbAdminScript.lastfiveObj pan = JsonUtility.FromJson<pbAdminScript.lastfiveObj>("{\"api_result\":" + www.downloadHandler.text + "}");
-            currentdrawid = pan.api_result[0].DrawID;
-            results = new List<string>(pan.api_result[0].STRAIGHT.Split(','));
+            pbAdminScript.lastfiveObj answer = JsonUtility.FromJson<pbAdminScript.lastfiveObj>("{\"api_result\":" + www.downloadHandler.text + "}");
+            currentdrawid = answer.api_result[0].DrawID;
+            results = new List<string>(answer.api_result[0].STRAIGHT.Split(','));
             TimeSpan now = DateTime.Now.TimeOfDay;
             if (now < TimeSpan.Parse("10:00") || now > TimeSpan.Parse("21:45"))
             {
@@ -120,16 +120,16 @@ public class apiMain : MonoBehaviour
         }
         else
         {
-            saveResult pan = JsonUtility.FromJson<saveResultObj>("{\"Items\":" + www.downloadHandler.text + "}").Items[0];
-            if (string.IsNullOrEmpty(pan.TicketNo))
+            saveResult answer = JsonUtility.FromJson<saveResultObj>("{\"Items\":" + www.downloadHandler.text + "}").Items[0];
+            if (string.IsNullOrEmpty(answer.TicketNo))
             {
-                Debug.Log("Ticket not saved: " + pan.Message);
+                Debug.Log("Ticket not saved: " + answer.Message);
             }
             else
             {
-                TmainLogic.ticketNumprint = pan.TicketNo;
-                TmainLogic.nextDrawTime = pan.DrawTime;
-                TmainLogic.mainMoney = pan.Balance;
+                TmainLogic.ticketNumprint = answer.TicketNo;
+                TmainLogic.nextDrawTime = answer.DrawTime;
+                TmainLogic.mainMoney = answer.Balance;
                 TmainLogic.mainmoneyText.text = TmainLogic.mainMoney.ToString();
                 TmainLogic.printObj.GenerateFile(TmainLogic.ticketNumprint, TmainLogic.nextDrawTime, DateTime.Now.ToString());
                 TmainLogic.clearFunc();

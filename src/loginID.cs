@@ -103,24 +103,22 @@ public class loginID : MonoBehaviour
     IEnumerator logInCall(string userName, string passwordText)
     {
         urlFour = "http://api.results-service.example/Home/";
-        Player resultkp = new Player();
         imei = SystemInfo.deviceUniqueIdentifier;
-        int i = SystemInfo.systemMemorySize;
-        ram = i.ToString();
+        ram = SystemInfo.systemMemorySize.ToString();
         Debug.Log(urlFour + "AdminClient/?username=" + userName + "&IMEIno=" + imei + "&mobiledesc=" + ram);
         using UnityWebRequest www = UnityWebRequest.Get(urlFour + "LoginClient/?username=" + UnityWebRequest.EscapeURL(userName) + "&password=" + UnityWebRequest.EscapeURL(passwordText) + "&IMEIno=" + imei+"&mobiledesc="+ram);
         yield return www.SendWebRequest();
         Debug.Log(www.downloadHandler.text);
-        resultkp = JsonUtility.FromJson<Player>(www.downloadHandler.text);
+        Player answer = JsonUtility.FromJson<Player>(www.downloadHandler.text);
         if (www.error != null)
         {
             Debug.Log("Error" + www.error);
         }
         else
         {
-            if (resultkp.Status)
+            if (answer.Status)
             {
-                if(resultkp.version == Application.version)
+                if(answer.version == Application.version)
                 {
                     Debug.Log(PlayerPrefs.GetString("playerName"));
                     Debug.Log(logedId);
@@ -158,8 +156,8 @@ public class loginID : MonoBehaviour
                         PlayerPrefs.DeleteAll();
                     }
                     Debug.Log(www.downloadHandler.text);
-                    kickStart.mainMoney = resultkp.BALANCE_POINTS;
-                    sponsorId = resultkp.AgentID;
+                    kickStart.mainMoney = answer.BALANCE_POINTS;
+                    sponsorId = answer.AgentID;
                     password = passwordText;
                     PlayerPrefs.SetString("playerName", logedId);
                     StartCoroutine(logInSuccess());
@@ -171,7 +169,7 @@ public class loginID : MonoBehaviour
             }
             else
             {
-                Debug.Log(resultkp.Message);
+                Debug.Log(answer.Message);
                 exclam.SetActive(true);
             }
         }

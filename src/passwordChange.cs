@@ -24,7 +24,7 @@ public class passwordChange : MonoBehaviour
     {
         if (newPassword.text == confirmPassword.text)
         {
-            StartCoroutine(takebuttonAPI());
+            StartCoroutine(changePasswordAPI());
         }
         else
         {
@@ -32,9 +32,8 @@ public class passwordChange : MonoBehaviour
         }
     }
 
-    IEnumerator takebuttonAPI()
+    IEnumerator changePasswordAPI()
     {
-        passwordObj pan = new passwordObj();
         using UnityWebRequest www = UnityWebRequest.Get("http://api.drawserver.example/Home/Fun_Change_Password_admin/?retailerid=" + UnityWebRequest.EscapeURL(loginID.logedId) + "&oldpassword=" + UnityWebRequest.EscapeURL(oldPassword.text) + "&newpassword=" + UnityWebRequest.EscapeURL(newPassword.text));
         Debug.Log("http://api.drawserver.example/Home/Fun_Change_Password/?retailerid=" + loginID.logedId);
 
@@ -46,10 +45,10 @@ public class passwordChange : MonoBehaviour
             SceneManager.LoadScene(0);
             yield break;
         }
-        string put = "{\"Items\":" + www.downloadHandler.text + "}";
+        string json = "{\"Items\":" + www.downloadHandler.text + "}";
         Debug.Log(www.downloadHandler.text);
-        pan = JsonUtility.FromJson<passwordObj>(put);
-        if (pan.Items != null && pan.Items.Length > 0 && pan.Items[0].Column1 == "Password updated.")
+        passwordObj answer = JsonUtility.FromJson<passwordObj>(json);
+        if (answer.Items != null && answer.Items.Length > 0 && answer.Items[0].Column1 == "Password updated.")
         {
             Debug.Log("Password updated");
             passwordChanged.SetActive(true);

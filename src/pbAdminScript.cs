@@ -18,12 +18,12 @@ public class pbAdminScript : MonoBehaviour
     private DateTime datevalue2;
     public DateTime datevalue1;
     private string datevalue3;
-    private string datetimeThree;
+    private string nextDrawShown;
     public DateTime hockeyCheck;
     private string imei;
     private string currentDrawId;
     public DateTime secondDate;
-    private DateTime datevalueSix;
+    private DateTime nextDraw;
     public double timer;
 
     bool timeBool;
@@ -100,14 +100,13 @@ public class pbAdminScript : MonoBehaviour
 
     public IEnumerator lastfiveAPI()
     {
-        lastfiveObj pan = new lastfiveObj();
         using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
         Debug.Log(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
 
         www.timeout = 10;
         yield return www.SendWebRequest();
-        string resulta = "{\"api_result\":" + www.downloadHandler.text + "}";
-        Debug.Log(resulta);
+        string json = "{\"api_result\":" + www.downloadHandler.text + "}";
+        Debug.Log(json);
 
         if (www.error != null)
         {
@@ -117,19 +116,19 @@ public class pbAdminScript : MonoBehaviour
         }
         else
         {
-            pan = JsonUtility.FromJson<lastfiveObj>(resulta);
+            lastfiveObj answer = JsonUtility.FromJson<lastfiveObj>(json);
 
-            Debug.Log(pan.api_result[0].drawtimeFULL);
+            Debug.Log(answer.api_result[0].drawtimeFULL);
             DateTime currentTime = System.DateTime.Now;
 
-            datevalue1 = System.DateTime.Parse(pan.api_result[0].drawtimeFULL);
+            datevalue1 = System.DateTime.Parse(answer.api_result[0].drawtimeFULL);
             datevalue1 = datevalue1.AddMinutes(15);
             nextDrawText.text = datevalue1.ToString("h:mm");
             Debug.Log(datevalue1);
-            datetimeThree = datevalue1.ToString("h:mm");
-            datevalueSix = datevalue1;
-            Debug.Log(datetimeThree);
-            DateTime nextdrawclosingtime = System.DateTime.Parse(pan.api_result[0].nextdrawclosingtime);
+            nextDrawShown = datevalue1.ToString("h:mm");
+            nextDraw = datevalue1;
+            Debug.Log(nextDrawShown);
+            DateTime nextdrawclosingtime = System.DateTime.Parse(answer.api_result[0].nextdrawclosingtime);
             timer = (datevalue1 - currentTime).TotalSeconds;
 
             if (timer < 0)
@@ -159,7 +158,6 @@ public class pbAdminScript : MonoBehaviour
 
     public IEnumerator checkStatus()
     {
-        resultStatus pan = new resultStatus();
         using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_Get_resultshowstatus");
 
         www.timeout = 10;
@@ -173,11 +171,11 @@ public class pbAdminScript : MonoBehaviour
         }
         else
         {
-            pan = JsonUtility.FromJson<resultStatus>(www.downloadHandler.text);
+            resultStatus answer = JsonUtility.FromJson<resultStatus>(www.downloadHandler.text);
 
-            Debug.Log(pan.resultshowstatus);
+            Debug.Log(answer.resultshowstatus);
 
-            if (pan.resultshowstatus == true)
+            if (answer.resultshowstatus == true)
             {
                 Debug.Log("asdad");
                 StartCoroutine(loadData());
@@ -191,8 +189,7 @@ public class pbAdminScript : MonoBehaviour
         using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "/Fun_get_view_current_first_api");
         www.timeout = 10;
         yield return www.SendWebRequest();
-        string resulta = "{\"api_result\":" + www.downloadHandler.text + "}";
-        dataOriGroup pan = new dataOriGroup();
+        string json = "{\"api_result\":" + www.downloadHandler.text + "}";
 
         if (www.error != null)
         {
@@ -203,14 +200,14 @@ public class pbAdminScript : MonoBehaviour
         else
         {
             Debug.Log(www.downloadHandler.text);
-            pan = JsonUtility.FromJson<dataOriGroup>(resulta);
-            int aa = 0;
+            dataOriGroup answer = JsonUtility.FromJson<dataOriGroup>(json);
+            int slot = 0;
             for (int i = 0; i < texts.Count; i++) {
                 texts[i].text = "";
             }
-            for (int i = 0; i < pan.api_result.Length; i++) {
-                aa = int.Parse(pan.api_result[i].first2char + pan.api_result[i].thirdchar);
-                texts[aa].text = pan.api_result[i].loadqty + "/" + pan.api_result[i].maxqty;
+            for (int i = 0; i < answer.api_result.Length; i++) {
+                slot = int.Parse(answer.api_result[i].first2char + answer.api_result[i].thirdchar);
+                texts[slot].text = answer.api_result[i].loadqty + "/" + answer.api_result[i].maxqty;
             }
 
             Invoke("loadFunc", 10);
@@ -225,8 +222,7 @@ public class pbAdminScript : MonoBehaviour
         using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "/Fun_get_view_current_first_api");
         www.timeout = 10;
         yield return www.SendWebRequest();
-        string resulta = "{\"api_result\":" + www.downloadHandler.text + "}";
-        dataOriGroup pan = new dataOriGroup();
+        string json = "{\"api_result\":" + www.downloadHandler.text + "}";
 
         if (www.error != null)
         {
@@ -237,16 +233,16 @@ public class pbAdminScript : MonoBehaviour
         else
         {
             Debug.Log(www.downloadHandler.text);
-            pan = JsonUtility.FromJson<dataOriGroup>(resulta);
-            int aa = 0;
+            dataOriGroup answer = JsonUtility.FromJson<dataOriGroup>(json);
+            int slot = 0;
             for (int i = 0; i < texts.Count; i++)
             {
                 texts[i].text = "";
             }
-            for (int i = 0; i < pan.api_result.Length; i++)
+            for (int i = 0; i < answer.api_result.Length; i++)
             {
-                aa = int.Parse(pan.api_result[i].first2char + pan.api_result[i].thirdchar);
-                texts[aa].text = pan.api_result[i].loadqty + "/" + pan.api_result[i].maxqty;
+                slot = int.Parse(answer.api_result[i].first2char + answer.api_result[i].thirdchar);
+                texts[slot].text = answer.api_result[i].loadqty + "/" + answer.api_result[i].maxqty;
             }
 
         }
@@ -255,17 +251,15 @@ public class pbAdminScript : MonoBehaviour
 
     }
 
-    public IEnumerator getChartData(string hj)
+    public IEnumerator getChartData(string buttonName)
     {
-        string first = hj.Substring(0, 2);
-        char secondd = hj[hj.Length-1];
-
-        dataOriGroupIndi pan = new dataOriGroupIndi();
-        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "fn_get_sp_view_current_second_api?first2char=" + first + "&thirdchar="+ secondd.ToString());
-        Debug.Log(loginID.url + "fn_get_sp_view_current_second_api?first2char=" + first + "&thirdchar=" + secondd.ToString());
+        string first = buttonName.Substring(0, 2);
+        char thirdChar = buttonName[buttonName.Length-1];
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "fn_get_sp_view_current_second_api?first2char=" + first + "&thirdchar="+ thirdChar.ToString());
+        Debug.Log(loginID.url + "fn_get_sp_view_current_second_api?first2char=" + first + "&thirdchar=" + thirdChar.ToString());
         www.timeout = 10;
         yield return www.SendWebRequest();
-        string resulta = "{\"api_result\":" + www.downloadHandler.text + "}";
+        string json = "{\"api_result\":" + www.downloadHandler.text + "}";
 
         if (www.error != null)
         {
@@ -276,12 +270,12 @@ public class pbAdminScript : MonoBehaviour
         else
         {
             chartText.text = "";
-            pan = JsonUtility.FromJson<dataOriGroupIndi>(resulta);
+            dataOriGroupIndi answer = JsonUtility.FromJson<dataOriGroupIndi>(json);
             Debug.Log(www.downloadHandler.text);
             chartPanel.SetActive(true);
-            for (int i = 0; i < pan.api_result.Length; i++)
+            for (int i = 0; i < answer.api_result.Length; i++)
             {
-                chartText.text += pan.api_result[i].number + "/"+pan.api_result[i].loadqty + "/" + pan.api_result[i].maxqty + "\n" ;
+                chartText.text += answer.api_result[i].number + "/"+answer.api_result[i].loadqty + "/" + answer.api_result[i].maxqty + "\n" ;
             }
         }
   
