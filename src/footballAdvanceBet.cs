@@ -21,7 +21,7 @@ public class footballAdvanceBet : MonoBehaviour
         if (dateTime.Hour < 10) {
             dateTime = dateTime.Date.AddHours(10);
         }
-        int neeru = 0;
+        int drawCount = 0;
 
         for (int i = 0; i < timeToogles.Length; i++) {
             timeToogles[i].gameObject.SetActive(false);
@@ -35,7 +35,7 @@ public class footballAdvanceBet : MonoBehaviour
             Debug.Log(dateTime.Hour);
             if (dateTime.Hour < 22 && dateTime.Hour >9) {
                 Debug.Log("df");
-                neeru++;
+                drawCount++;
                 timeToogles[i].gameObject.SetActive(true);
                 enabledObj++;
                 timeToogles[i].times = dateTime.ToString("t");
@@ -50,7 +50,7 @@ public class footballAdvanceBet : MonoBehaviour
             }
         }
 
-        totalText.text = "Remaining Draw : " + neeru.ToString();
+        totalText.text = "Remaining Draw : " + drawCount.ToString();
     }
 
     public void delect() {
@@ -59,15 +59,15 @@ public class footballAdvanceBet : MonoBehaviour
 
 
     public void numSelect() {
-        int neeru1 = 0;
-        int.TryParse(selectNums.text, out neeru1);
+        int typedCount = 0;
+        int.TryParse(selectNums.text, out typedCount);
         for (int i = 0; i < timeToogles.Length; i++)
         {
             timeToogles[i].thisToggle.isOn = false;
         }
 
         Debug.Log(selectNums.text);
-        if (neeru1 > 0 && neeru1 <= enabledObj ) {
+        if (typedCount > 0 && typedCount <= enabledObj ) {
             for (int i = 0; i < int.Parse(selectNums.text); i++)
             {
                 timeToogles[i].thisToggle.isOn = true;

@@ -35,14 +35,14 @@ public class keyboardPB : MonoBehaviour
             {
                 // Throws when nothing is selected or the parent has no pattaIndiField; the empty
                 // catch makes the key do nothing then.
-                pattaIndiField sticktofield = EventSystem.current.currentSelectedGameObject.transform.parent.
+                pattaIndiField field = EventSystem.current.currentSelectedGameObject.transform.parent.
                     GetComponent<pattaIndiField>();
-                if (sticktofield.fromfield.isFocused)
+                if (field.fromfield.isFocused)
                 {
-                    int initpos1 = sticktofield.fromfield.caretPosition;
-                    sticktofield.fromfield.text = sticktofield.fromfield.text.Insert(initpos1, "-");
+                    int caret = field.fromfield.caretPosition;
+                    field.fromfield.text = field.fromfield.text.Insert(caret, "-");
                     // Put the caret after the inserted dash so typing continues past it.
-                    sticktofield.fromfield.caretPosition = initpos1 + 1;
+                    field.fromfield.caretPosition = caret + 1;
                 }
             }
             catch
@@ -140,9 +140,6 @@ public class keyboardPB : MonoBehaviour
         // Check if the "Enter" key is pressed
         if (Input.GetKeyDown(KeyCode.Return))
         {
-            // Capture the scan target before focus changes; the focused field found below is wiped
-            // and refocus moves to this field.
-            TMP_InputField selectedInputField1 = api.scanNum;
             string message;
 
             if (EventSystem.current.currentSelectedGameObject != null)
@@ -160,7 +157,7 @@ public class keyboardPB : MonoBehaviour
             }
 
             // Process the buffered data as needed
-                message = api.scannedDataBuffer.ToString();
+                message = api.scannedDataBuffer;
                 Debug.Log("Raw Scanned Data: " + message);
 
                 // Convert the scanned data to UTF-8
@@ -170,7 +167,7 @@ public class keyboardPB : MonoBehaviour
                 // string, including any trailing Enter character.
                 api.ticketNumLength = message.Length;
                 EventSystem.current.SetSelectedGameObject(api.scanNum.gameObject);
-                selectedInputField1.text = message;
+                api.scanNum.text = message;
         }
     }
     private IEnumerator clearInput(TMP_InputField selectedInputField)
